@@ -1,0 +1,33 @@
+using System;
+
+
+namespace ADInteractionFacade.ModelNew
+{
+    public class FilterBackup
+    {
+        public enum Type
+        {
+            None,
+            Eq,
+            New,
+            Deleted,
+            Changed
+        }
+        private Type type;
+
+        public FilterBackup()
+        {
+        }
+
+        public FilterBackup(Type type)
+        {
+            this.type = type;
+        }
+
+        public override string ToString()
+        {
+            int i = (int)type;
+            return i.ToString();
+        }
+    }
+}

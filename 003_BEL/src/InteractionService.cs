@@ -1,0 +1,174 @@
+using System;
+
+using ADInteractionFacade;
+using ADInteractionFacade.ActiveDirectory;
+using ADInteractionFacade.Model;
+using ADInteractionFacade.ModelNew;
+using System.Web;
+using System.Web.Services;
+using SoldeVik.BEL;
+
+public class InteractionService : IInteractionService
+{
+	
+  /// <summary>
+  /// Restore BackUp object
+  /// </summary>
+
+
+    public string RestoreADObject(int backUpId, long entryID)
+    {
+        string result = string.Empty;
+        try
+        {
+            ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
+            AdIn.RestoreBackupPrepare(0);
+            AdIn.RestoreEntryTree(entryID);
+            AdIn.RestoreBackupDoWork(backUpId);
+            result = "Successfully Restored";
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+
+    }
+   
+    public string RestoreDelObject(int domainID, string Name)
+    {
+        string result = string.Empty;
+        try
+        {
+            ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
+           
+
+            AdIn.RestoreEntryTombstone(domainID, Name, null, true);
+          
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+      
+
+    }
+    
+  
+    public string BackUpDomain(long domainID)
+    {
+        string result = string.Empty;
+        try
+        {
+
+            Global.InteractionFacade.BackupBranch(domainID);
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+
+        
+
+    }
+
+    public string CompareBackUps(int backUpId, int backUpId2, int type)
+    {
+        string result = string.Empty;
+        try
+        {
+
+
+            Global.InteractionFacade.FilterBackupApply(backUpId, backUpId2, type);
+
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+       
+
+    }
+
+    public string RestoreDelEntryFrmComp()
+    {
+        string result = string.Empty;
+        try
+        {
+            ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
+            AdIn.RestoreBackupPrepare(0);
+
+
+            AdIn.RestoreCompareObjects(3, null);
+            
+            AdIn.RestoreBackupDoWork(0);
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+
+
+    }
+
+    public string RestoreAddedEntryFrmComp()
+    {
+        string result = string.Empty;
+        try
+        {
+            ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
+            AdIn.RestoreBackupPrepare(0);
+
+
+            AdIn.RestoreCompareObjects(2, null);
+
+            AdIn.RestoreBackupDoWork(0);
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+
+
+    }
+
+    public string RestoreModEntryFrmComp(long backUpID)
+    {
+        string result = string.Empty;
+        try
+        {
+            ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
+            AdIn.RestoreBackupPrepare(0);
+
+
+            AdIn.RestoreCompareObjects(4, backUpID);
+
+            AdIn.RestoreBackupDoWork(backUpID);
+
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex);
+            result = ex.Message.ToString();
+        }
+        return result;
+
+
+    }
+}

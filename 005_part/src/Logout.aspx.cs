@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Xml.Linq;
+
+public partial class Logout : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        string cookieName = FormsAuthentication.FormsCookieName;
+        HttpCookie authCookie = Context.Request.Cookies[cookieName];
+        string aname = authCookie != null ? authCookie.ToString() : String.Empty;
+        string uname = String.Empty;
+        string code = String.Empty;
+        string password = String.Empty;
+       
+        if (Request.Cookies["USERNAME"] != null)
+        {
+            uname = Context.Request.Cookies["USERNAME"].Value;
+        }
+        if (Request.Cookies["NET_SessionId"] != null)
+        {
+            code = Context.Request.Cookies["ASP.NET_SessionId"].ToString();
+        }
+        if (Request.Cookies["PASSWORD"] != null)
+        {
+            password = Context.Request.Cookies["PASSWORD"].Value;
+        }
+        if (authCookie == null)
+        {
+
+        }
+        else
+        {
+            //gets the list of all cookies
+            string[] cook = Request.Cookies.AllKeys;
+            //each cookie is expired as of yesterday
+            foreach (string cookie in cook)
+            
+                Response.Cookies[cookie].Expires = DateTime.Now.AddDays(-1);
+            FormsAuthenticationTicket authTicket = null;
+            try
+            {
+                authTicket = FormsAuthentication.Decrypt(authCookie.Value);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+            }
+            if (authTicket != null)
+            {
+                // Remove the cookie
+
+                if (!string.IsNullOrEmpty(cookieName))
+                {
+                    Context.Request.Cookies.Remove(cookieName);
+                }
+                // Get the identity from the return ticket
+                FormsIdentity id = new FormsIdentity(authTicket);
+                string cacheKey = id.Name + "_ROLES";
+                // Clear the roles from the cache
+                Context.Cache.Remove(cacheKey);
+                if (uname != "")
+                {
+                    if (!string.IsNullOrEmpty(cookieName))
+                    {
+                        Context.Request.Cookies.Remove(cookieName);
+                    }
+                    if (!string.IsNullOrEmpty(aname))
+                    {
+                        Context.Request.Cookies.Remove(aname);
+                    }
+                    if (!string.IsNullOrEmpty(aname))
+                    {
+                        Context.Request.Cookies.Remove(uname);
+                    }
+                    if (!string.IsNullOrEmpty(uname))
+                    {
+                        Context.Request.Cookies.Remove(uname);
+                    }
+                    if (!string.IsNullOrEmpty(code))
+                    {
+                        Context.Request.Cookies.Remove(code);
+                    }
+                    if (!string.IsNullOrEmpty(password))
+                    {
+                        Context.Request.Cookies.Remove(password);
+                    }
+                }
+                // Log the user out of their Session
+                FormsAuthentication.SignOut();
+
+                Session.Abandon();
+            }
+        }
+    }
+}

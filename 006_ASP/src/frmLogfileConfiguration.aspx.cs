@@ -1,0 +1,53 @@
+using System;
+using System.Configuration;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using ADInteractionBaseClasses;
+
+public partial class frmLogfileConfiguration : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        this.Title = System.Configuration.ConfigurationManager.AppSettings["TAB_TITLE"];
+        // Requests without a UserName in session go to the login page. Response.Redirect ends the
+        // response here, so nothing below runs.
+        if ((String)(Session["UserName"]) == null)
+        {
+            Response.Redirect("Login.aspx");
+        }
+    }
+
+    protected void btnOk_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            Logger.Log("click", LoggerLevel.Info);
+            // An empty or non-numeric entry makes Convert.ToInt32 throw, which sends control to
+            // the catch block.
+            int txtDays1 = Convert.ToInt32(txtDays.Text);
+            bool b = Global.InteractionFacade.SetLogfileConfig();
+            
+            lblStatus.Text = "Log file max size  configured sucessfully.";
+        }
+        catch (Exception ex)
+        {
+            // The red status is set before the exception propagates out of the handler.
+            lblStatus.ForeColor = System.Drawing.Color.Red;
+            lblStatus.Text = "Please change log file config";
+
+            throw ex;
+        }
+    }
+
+    
+    protected void btnCancel_Click(object sender, ImageClickEventArgs e)
+    {
+        // Navigation is done in the browser by a script block written into the response, not by a
+        // server redirect.
+        Response.Write("<script type='text/javascript'>window.location='" + ResolveUrl("~/AdminSettings.aspx") + "';</script>");
+    }
+}
