@@ -223,7 +223,7 @@ public partial class CompareResults : System.Web.UI.Page, IRequiresSessionState
                         }
                         break;
                     }
-                case TreeNodeInspector.NodeType.EntryAttributesLeafNode:
+                case TreeNodeInspector.NodeType.Attributes:
                     {
                         //populate entry's attributes with values
                         IList<ADInteractionFacade.Model.Attribute> entryAttrs = processor.EntryGetAttributesWithValues(inspector.EntryId, isFilter, isCompare);

@@ -14,14 +14,11 @@ using System.Net;
 
 using ADInteractionFacade.Model;
 using ADInteractionFacade.ModelNew;
-using ADInteractionFacade.Workers.Descriptors;
 
 using ADInteractionFacade.Workers;
 
 using ADInteractionFacade;
 using ADInteractionFacade.ActiveDirectory;
-//added for locator class
-using ADInteractionFacade.ActiveDirectory.Locator;
 
 using System.Security;
 using System.Security.Principal;

@@ -6,7 +6,7 @@ public partial class Log : System.Web.UI.Page
     /// <summary>
     /// One instance, shared by every request and user of this page.
     /// </summary>
-    private static ADInteractionFacade.ADWebDomainProcessor Processor = new ADInteractionFacade.ADWebDomainProcessor();
+    private static ADWebDomainProcessor Processor = new ADWebDomainProcessor();
 
     protected void Page_Load(object sender, EventArgs e)
     {

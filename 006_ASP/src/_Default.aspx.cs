@@ -293,7 +293,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             switch (nodeInspector.Type)
             {
                 case TreeNodeInspector.NodeType.Domain:
-                case TreeNodeInspector.NodeType.TombstoneEntry:
+                case TreeNodeInspector.NodeType.EntryTombstone:
                     ADWebDomainAccount account = Processor.DomainAccountGetByDomainId(nodeInspector.DomainId);
                     domain = account.DomainName;
                     // The entry list and root are static and shared by all users and requests, and
@@ -303,9 +303,6 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                     if (nodeInspector.Type == TreeNodeInspector.NodeType.Domain)
                         _root = node;
                     CreateNodeTombstoneEntries(node, _entries);
-                    break;
-                case TreeNodeInspector.NodeType.TombstoneBackup:
-                    CreateNodeBackupEntry(node, nodeInspector.BackupId, nodeInspector.EntryTombstoneGuid);
                     break;
             }
 
@@ -363,9 +360,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                 {
                     case TreeNodeInspector.NodeType.Domain: break;
 
-                    case TreeNodeInspector.NodeType.TombstoneBackup: break;
-               
-                    case TreeNodeInspector.NodeType.TombstoneEntry:
+                    case TreeNodeInspector.NodeType.EntryTombstone:
                         Processor.RestoreEntryTombstone(nodeInspector.DomainId, nodeInspector.EntryTombstoneDn, nodeInspector.EntryTombstoneRestoreLastestBackup);                       
                         // A node that was never expanded has no child nodes to carry ticks, so its
                         // whole subtree of child entries is restored from the cached list instead.
@@ -384,7 +379,6 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                         Processor.RestoreEntryAttributes(nodeInspector.EntryId);
                         restored = true;
                         break;
-                    case TreeNodeInspector.NodeType.TombstoneAttribute:
                     case TreeNodeInspector.NodeType.Attribute:
                         Processor.RestoreEntryAttribute(nodeInspector.AttributeId);
                         restored = true;
@@ -427,18 +421,13 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             switch (nodeInspector.Type)
             {
                 case TreeNodeInspector.NodeType.Domain: break;
-                case TreeNodeInspector.NodeType.TombstoneEntry:
+                case TreeNodeInspector.NodeType.EntryTombstone:
                     node.Checked |= thisRestored;
                         // The flag is encoded into the node value string, so the value must be
                         // written back for ProcessNode1 to read it through a fresh inspector.
                         nodeInspector.TombstoneEntry.SetRestoreLastestBackup(childRestoreLastestBackup);
                         node.Value = nodeInspector.TombstoneEntry.Value;
                         break;
-                case TreeNodeInspector.NodeType.TombstoneBackup:
-                    // Only backup nodes pass their children's choice upward; the flag from entry
-                    // nodes under this one is not combined here.
-                    restoreLastestBackup &= childRestoreLastestBackup;
-                    break;
                 case TreeNodeInspector.NodeType.Backup:
                     if (node.Checked)
                     {

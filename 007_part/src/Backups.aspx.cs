@@ -14,7 +14,6 @@ using System.Collections;
 using ADInteractionManager;
 using ADInteractionManager.ActiveDirectory;
 
-using ADInteractionFacade.Backup;
 using ADInteractionFacade.Workers;
 using ADInteractionFacade.Model;
 using ADInteractionFacade.ModelNew;
@@ -154,7 +153,7 @@ public class Backups : System.Web.UI.Page
 
     /// <summary>
     /// Adds a lazy "Attributes" child. Its attribute list is loaded only when the node is expanded,
-    /// through the TreeAttributes branch of backupsTree_TreeNodePopulate.
+    /// through the Attributes branch of backupsTree_TreeNodePopulate.
     /// </summary>
     private void CreateNodeEntryAttributes(TreeNode parent)
     {
@@ -422,11 +421,11 @@ public class Backups : System.Web.UI.Page
                         CreateNode(parent, entry);
                     }
                     break;
-                case TreeNodeInspector.NodeType.TreeAttributes:
+                case TreeNodeInspector.NodeType.Attributes:
                     IList<ADInteractionFacade.Model.Attribute> attributes = processor.EntryGetAttributesWithValues(inspector.EntryId, isFiltered, isComparing);
                     CreateNodesEntryAttributeList(parent, attributes);
                     break;
-                case TreeNodeInspector.NodeType.TreeAttribute:
+                case TreeNodeInspector.NodeType.Attribute:
                     break;
             }
         }
@@ -644,7 +643,7 @@ public class Backups : System.Web.UI.Page
                         {
                             case TreeNodeInspector.NodeType.Domain:
                                 break;
-                            case TreeNodeInspector.NodeType.TreeAttribute:
+                            case TreeNodeInspector.NodeType.Attribute:
                                 break;
                             case TreeNodeInspector.NodeType.Backup:
                                 processor.RestoreBackupTree(inspector.BackupId);
@@ -659,7 +658,7 @@ public class Backups : System.Web.UI.Page
                                     restored = true;
                                 }
                                 break;
-                            case TreeNodeInspector.NodeType.TreeAttributes:
+                            case TreeNodeInspector.NodeType.Attributes:
                                 if (!node.Parent.Checked)
                                 {
                                     restoreSingleEntryIdList.Add(inspector.EntryId);
@@ -690,14 +689,14 @@ public class Backups : System.Web.UI.Page
                                 restored = true;
                             }
                             break;
-                        case TreeNodeInspector.NodeType.TreeAttributes:
+                        case TreeNodeInspector.NodeType.Attributes:
                             if (!node.Parent.Checked)
                             {
                                 restoreSingleEntryIdList.Add(inspector.EntryId);
                                 restored = true;
                             }
                             break;
-                        case TreeNodeInspector.NodeType.TreeAttribute:
+                        case TreeNodeInspector.NodeType.Attribute:
                             if (!node.Parent.Checked)
                             {
                                 restoreAttributeIdList.Add(inspector.AttributeId);
@@ -765,7 +764,7 @@ public class Backups : System.Web.UI.Page
                         {
                             case TreeNodeInspector.NodeType.Domain:
                                 break;
-                            case TreeNodeInspector.NodeType.TreeAttribute:
+                            case TreeNodeInspector.NodeType.Attribute:
                                 break;
                             // A checked backup restores the whole backup tree. Its checked
                             // children are then skipped by the parent-checked test.
@@ -780,7 +779,7 @@ public class Backups : System.Web.UI.Page
                                     restored = true;
                                 }
                                 break;
-                            case TreeNodeInspector.NodeType.TreeAttributes:
+                            case TreeNodeInspector.NodeType.Attributes:
                                 if (!node.Parent.Checked)
                                 {
                                     restoreSingleEntryIdList.Add(inspector.EntryId);
@@ -809,14 +808,14 @@ public class Backups : System.Web.UI.Page
                                 restored = true;
                             }
                             break;
-                        case TreeNodeInspector.NodeType.TreeAttributes:
+                        case TreeNodeInspector.NodeType.Attributes:
                             if (!node.Parent.Checked)
                             {
                                 restoreSingleEntryIdList.Add(inspector.EntryId);
                                 restored = true;
                             }
                             break;
-                        case TreeNodeInspector.NodeType.TreeAttribute:
+                        case TreeNodeInspector.NodeType.Attribute:
                             if (!node.Parent.Checked)
                             {
                                 restoreAttributeIdList.Add(inspector.AttributeId);
@@ -877,8 +876,8 @@ public class Backups : System.Web.UI.Page
                         break;
                     case TreeNodeInspector.NodeType.Backup:
                     case TreeNodeInspector.NodeType.Entry:
-                    case TreeNodeInspector.NodeType.TreeAttribute:
-                    case TreeNodeInspector.NodeType.TreeAttributes:
+                    case TreeNodeInspector.NodeType.Attribute:
+                    case TreeNodeInspector.NodeType.Attributes:
                         count += 1;
                         break;
                 }
@@ -937,8 +936,8 @@ public class Backups : System.Web.UI.Page
                             break;
                         case TreeNodeInspector.NodeType.Domain:
                         case TreeNodeInspector.NodeType.Entry:
-                        case TreeNodeInspector.NodeType.TreeAttribute:
-                        case TreeNodeInspector.NodeType.TreeAttributes:
+                        case TreeNodeInspector.NodeType.Attribute:
+                        case TreeNodeInspector.NodeType.Attributes:
                             // Only a backup can be checked at this level. Any other checked node
                             // type aborts the compare.
                             throw new ADWebException("Error: Invalid backup node");

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="frmBackupDownload.aspx.cs" Inherits="frmBackupDownload" Title="" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="frmBackupDownload.aspx.cs" Inherits="frmBackupDownload" Title="" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="myPlaceholder" runat="Server">
 

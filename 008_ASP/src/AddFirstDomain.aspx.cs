@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Web;
 using System.Drawing;
-using ADInteractionFacade.Common;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.OleDb;

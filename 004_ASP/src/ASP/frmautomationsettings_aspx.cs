@@ -8,13 +8,6 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using System.Data.SqlClient;
     using System.IO;
-    using Authentication;
-    using CommonFunctions;
-    using ADIServiceApplicationConfiguration = ADInteractionFacade.ApplicationConfiguration;
-    using ADINetworkManager = ADInteractionFacade.ADINetworkManager;
-    using ADIAuditingFacade = ADInteractionFacade.ADIAuditingFacade;
-    using ADILoggingFacade = ADInteractionFacade.ADILoggingFacade;
-    using ADISchedulerFacade = ADInteractionFacade.ADISchedulerFacade;
     using HtmlGenericControl = System.Web.UI.HtmlControls.HtmlGenericControl;
     using System.Web.SessionState;
     using AjaxControlToolkit;
