@@ -116,6 +116,8 @@ namespace ADInteractionFacade
 
         void LogClear();
 
+        bool SetLogfileConfig();
+
         /// <summary>
         /// Get-only in the contract, so callers can read this value but never set it through the
         /// interface.

@@ -86,13 +86,13 @@ public class Logger
 				if (regLogFileSettings != null)	regLogFileSettings.Close();
 			}
 		}
-		if (File.Exists(_logDatabasePath) == true && !(_logFileMaxLength == -1L))
+		if (File.Exists(LogDatabasePath) == true && !(_logFileMaxLength == -1L))
 		{
-			FileInfo logFile = new FileInfo(_logDatabasePath);
+			FileInfo logFile = new FileInfo(LogDatabasePath);
 			if (logFile.Length > _logFileMaxLength && _logFileStatus!="0")
 			{
 				BackupFile(logFile);
-				using (FileStream fs = new FileStream(_logDatabasePath, FileMode.Create))
+				using (FileStream fs = new FileStream(LogDatabasePath, FileMode.Create))
 				{
 					using (TextWriter tw = new StreamWriter(fs))
 					{
@@ -101,7 +101,7 @@ public class Logger
 				}
 			}
 		}	
-		using (StreamWriter sw = new StreamWriter(_logDatabasePath, true))
+		using (StreamWriter sw = new StreamWriter(LogDatabasePath, true))
 		{
 			sw.Write(message);
 		}
@@ -136,6 +136,21 @@ public class Logger
 		sb.Append("------------------------------------------------------------------------------------------" + Environment.NewLine);
 		WriteLog(sb.ToString());
 	}
+	/// <summary>
+	/// Logs a message at the given level
+	/// </summary>
+	public static void Log(string message, LoggerLevel level)
+	{
+		LogMessage(level + " : " + message);
+	}
+
+	/// <summary>
+	/// Makes the next write read the log file settings (Size, Status) again
+	/// </summary>
+	public static void ReloadSettings()
+	{
+		_logFileMaxLength = -1;
+	}
 	#endregion
 
 	#region private methods
@@ -152,4 +167,9 @@ public class Logger
 
 	#endregion
 
+}
+
+public enum LoggerLevel
+{
+	Info
 }

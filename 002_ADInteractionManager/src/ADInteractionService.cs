@@ -221,7 +221,7 @@ namespace ADInteractionManager
                 {
                     Logger.LogDatabasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings.Get("logDatabasePath"));
                 }
-                RemotingConfiguration.Configure(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "adinteractionmanager.exe.config"), false);
+                RemotingConfiguration.Configure(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADInteractionManager.exe.config"), false);
                 // Waits a full minute before touching the database; the service start call blocks
                 // for that time.
                 Thread.Sleep(60000);

@@ -11,8 +11,12 @@ namespace ADInteractionFacade.ModelNew
             Eq,
             New,
             Deleted,
-            Changed
+            Changed,
+            Added = New
         }
+        public const int ADDED = (int)Type.New;
+        public const int DELETED = (int)Type.Deleted;
+        public const int MODIFIED = (int)Type.Changed;
         private Type type;
 
         public FilterBackup()

@@ -14,6 +14,26 @@ namespace ADInteractionFacade.Workers
 			CompleteWithWarnings,
 			Error,
 			Canceleld,
+			Stopping,
+			Pending,
+			Closed,
+			// the names the workers and pages use for the same states
+			Running = Processing,
+			InProgress = Processing,
+			PROCESSING = Processing,
+			WORKING = Processing,
+			Completed = Complete,
+			FINISHED = Complete,
+			READY = Complete,
+			FINISHED_EXCEPTION = CompleteWithWarnings,
+			Faulted = Error,
+			FAILED = Error,
+			Canceled = Canceleld,
+			CANCELED = Canceleld,
+			Stopped = Canceleld,
+			Cancelling = Stopping,
+			STOPPING = Stopping,
+			WORKING_STARTED = Pending,
 		}
 
 		#region private properties

@@ -4,7 +4,6 @@ using System.Security.Principal;
 using System.Globalization;
 using System.Text;
 using ActiveDs;
-using ADInteractionManager.Utility;
 
 
 namespace ADInteractionManager.ActiveDirectory

@@ -28,6 +28,12 @@ namespace ADInteractionManager.Dao {
 			return GetById(id);
 		}
 
+		public override IList<Entry> RetrieveAll()
+		{
+			IList<Entry> entities = new List<Entry>();
+			return (IList<Entry>)MsSqlHelper.ExecuteReaderList("select * from " + TableName, addEntity, entities, lazyLoad);
+		}
+
 		public Entry GetById(long id)
 		{
 			return (Entry)MsSqlHelper.ExecuteReader("select * from " + TableName + " where f_entry_id=@f_entry_id",

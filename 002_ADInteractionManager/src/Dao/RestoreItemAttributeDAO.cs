@@ -89,6 +89,17 @@ namespace ADInteractionManager.Dao
             return entities;
         }
 
+        public override IList<RestoreItemAttribute> RetrieveAll()
+        {
+            IList<RestoreItemAttribute> entities = new List<RestoreItemAttribute>();
+            return (IList<RestoreItemAttribute>)MsSqlHelper.ExecuteReaderList("select * from " + TableName, addEntity, entities, lazyLoad);
+        }
+
+        public override RestoreItemAttribute FillEntity(SqlDataReader rdr)
+        {
+            return (RestoreItemAttribute)FillEntity(rdr, lazyLoad);
+        }
+
         public static object FillEntity(SqlDataReader rdr, object p)
         {
             // The flag is read but not used here, because an attribute row has no child records to

@@ -108,6 +108,17 @@ namespace ADInteractionManager.Dao
             return entities;
         }
 
+        public override IList<RestoreItem> RetrieveAll()
+        {
+            IList<RestoreItem> entities = new List<RestoreItem>();
+            return (IList<RestoreItem>)MsSqlHelper.ExecuteReaderList("select * from " + TableName, addEntity, entities, lazyLoad);
+        }
+
+        public override RestoreItem FillEntity(SqlDataReader rdr)
+        {
+            return (RestoreItem)FillEntity(rdr, lazyLoad);
+        }
+
         public static object FillEntity(SqlDataReader rdr, object p)
         {
             bool lazyLoad = (bool)p;

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Collections.Generic;
 using ADInteractionManager.MsSql;
 using ADInteractionFacade.Model;
 
@@ -61,6 +62,18 @@ namespace ADInteractionManager.Dao
             MsSqlHelper.ExecuteNonQuery("delete from " + TableName + " where f_id=@f_id", "f_id", e.Id);
         }
         
+        public override IList<RestoreItemGuid> RetrieveAll()
+        {
+            IList<RestoreItemGuid> entities = new List<RestoreItemGuid>();
+            MsSqlHelper.ExecuteReaderList("select * from " + TableName, (o, rdr, p) => { entities.Add((RestoreItemGuid)FillEntity(rdr, p)); return o; }, entities, lazyLoad);
+            return entities;
+        }
+
+        public override RestoreItemGuid FillEntity(SqlDataReader rdr)
+        {
+            return (RestoreItemGuid)FillEntity(rdr, lazyLoad);
+        }
+
         public static object FillEntity(SqlDataReader rdr, object p)
         {
             RestoreItemGuid e = new RestoreItemGuid();

@@ -14,8 +14,6 @@ using System.ServiceProcess;
 using ADInteractionManager.ActiveDirectory;
 using ADInteractionManager.Dao;
 using System.Security.Cryptography;
-using ADInteractionManager.Properties;
-using ADInteractionManager.Transfer;
 using ADInteractionManager.Workers;
 using ADInteractionFacade;
 using ADInteractionFacade.Model;
@@ -1560,6 +1558,12 @@ namespace ADInteractionManager.Interaction
                 Logger.LogException(exception);
                 throw;
             }
+        }
+
+        public bool SetLogfileConfig()
+        {
+            Logger.ReloadSettings();
+            return true;
         }
         #endregion
     }

@@ -92,6 +92,11 @@ namespace ADInteractionManager.Workers
 		/// Failures are logged and swallowed. The caller cannot tell whether the write was queued,
 		/// so its own CommitChanges may commit partial state.
 		/// </summary>
+		private static TSUSEREXLib.IADsTSUserEx TerminalUser(DirectoryEntry entry)
+		{
+			return (TSUSEREXLib.IADsTSUserEx)entry.NativeObject;
+		}
+
 		private static void SetAttribute(DirectoryEntry entry, string attributeName, int idx, object val)
 		{
 			try
@@ -1249,7 +1254,7 @@ namespace ADInteractionManager.Workers
 			FilterAttribute filterAttribute = new FilterAttribute();
 			foreach (Attribute attribute in entry.Attributes)
 			{
-				if (filterManager.MatchEntry(entry.DN, attribute.Name, ref filterEntry, ref filterAttribute))
+				if (filterManager.MatchEntry(entry.DN, attribute.Name, out filterEntry, out filterAttribute))
 				{
 					foreach (string valueLink in attribute.ExtractValueLink())
 					{
