@@ -23,9 +23,9 @@ public partial class Logout : System.Web.UI.Page, System.Web.SessionState.IRequi
         {
             uname = Context.Request.Cookies["USERNAME"].Value;
         }
-        if (Request.Cookies["NET_SessionId"] != null)
+        if (Request.Cookies["ASP.NET_SessionId"] != null)
         {
-            code = Context.Request.Cookies["ASP.NET_SessionId"].ToString();
+            code = Context.Request.Cookies["ASP.NET_SessionId"].Value;
         }
         if (Request.Cookies["PASSWORD"] != null)
         {
@@ -73,23 +73,23 @@ public partial class Logout : System.Web.UI.Page, System.Web.SessionState.IRequi
                     }
                     if (!string.IsNullOrEmpty(aname))
                     {
-                        Context.Request.Cookies.Remove(aname);
+                        Context.Request.Cookies.Remove(cookieName);
                     }
                     if (!string.IsNullOrEmpty(aname))
                     {
-                        Context.Request.Cookies.Remove(uname);
+                        Context.Request.Cookies.Remove("USERNAME");
                     }
                     if (!string.IsNullOrEmpty(uname))
                     {
-                        Context.Request.Cookies.Remove(uname);
+                        Context.Request.Cookies.Remove("USERNAME");
                     }
                     if (!string.IsNullOrEmpty(code))
                     {
-                        Context.Request.Cookies.Remove(code);
+                        Context.Request.Cookies.Remove("ASP.NET_SessionId");
                     }
                     if (!string.IsNullOrEmpty(password))
                     {
-                        Context.Request.Cookies.Remove(password);
+                        Context.Request.Cookies.Remove("PASSWORD");
                     }
                 }
                 // Log the user out of their Session
