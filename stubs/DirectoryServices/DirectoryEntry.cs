@@ -132,7 +132,7 @@ namespace System.DirectoryServices
 				{
 					LdapAttributeSet set = new LdapAttributeSet();
 					set.Add(new LdapAttribute("objectClass", newClass));
-					foreach (PropertyValueCollection p in props.All())
+					foreach (PropertyValueCollection p in Properties.All())
 						if (p.Count > 0 && !p.PropertyName.Equals("objectClass", StringComparison.OrdinalIgnoreCase))
 							set.Add(s.Attribute(p.PropertyName, p.Items()));
 					s.Add(dn, set);
