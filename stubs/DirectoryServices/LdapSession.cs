@@ -85,6 +85,15 @@ namespace System.DirectoryServices
 			return string.Join(".", parts.ToArray());
 		}
 
+		/// <summary>A session whose connection broke (server restarted) is dropped, so the next call reconnects.</summary>
+		LdapException Checked(LdapException e)
+		{
+			if (e.ResultCode == LdapException.SERVER_DOWN || e.ResultCode == LdapException.CONNECT_ERROR)
+				lock (sessions) foreach (KeyValuePair<string, LdapSession> kv in new List<KeyValuePair<string, LdapSession>>(sessions))
+					if (kv.Value == this) sessions.Remove(kv.Key);
+			return e;
+		}
+
 		public static DirectoryServicesCOMException ComError(LdapException e)
 		{
 			string msg;
@@ -214,7 +223,7 @@ namespace System.DirectoryServices
 								if (c.ID == PagedOid) cookie = Ber.PagedCookie(B(c.getValue()));
 					} while (cookie.Length > 0 && (sizeLimit == 0 || found.Count < sizeLimit));
 			}
-			catch (LdapException e) { if (wrap) throw ComError(e); throw; }
+			catch (LdapException e) { Checked(e); if (wrap) throw ComError(e); throw; }
 			return found;
 		}
 
@@ -229,7 +238,7 @@ namespace System.DirectoryServices
 		{
 			LdapConstraints cons = new LdapConstraints();
 			if (showDeleted) cons.setControls(new LdapControl(ShowDeletedOid, true, null));
-			lock (conn) conn.Modify(dn, mods, cons);
+			try { lock (conn) conn.Modify(dn, mods, cons); } catch (LdapException e) { throw Checked(e); }
 		}
 
 		public LdapAttribute Attribute(string name, IEnumerable<object> values)
@@ -239,9 +248,9 @@ namespace System.DirectoryServices
 			return a;
 		}
 
-		public void Add(string dn, LdapAttributeSet set) { lock (conn) conn.Add(new LdapEntry(dn, set)); }
-		public void Delete(string dn) { lock (conn) conn.Delete(dn); }
-		public void Rename(string dn, string rdn, string parent) { lock (conn) conn.Rename(dn, rdn, parent, true); }
+		public void Add(string dn, LdapAttributeSet set) { try { lock (conn) conn.Add(new LdapEntry(dn, set)); } catch (LdapException e) { throw Checked(e); } }
+		public void Delete(string dn) { try { lock (conn) conn.Delete(dn); } catch (LdapException e) { throw Checked(e); } }
+		public void Rename(string dn, string rdn, string parent) { try { lock (conn) conn.Rename(dn, rdn, parent, true); } catch (LdapException e) { throw Checked(e); } }
 	}
 
 	/// <summary>The little BER the paged-results and SD-flags controls need.</summary>
