@@ -1023,7 +1023,7 @@ namespace ADInteractionManager
 
         private void configureExeConfig(string targetDir, string connectionString)
         {
-            string appConfigFile = targetDir + @"\ADInteractionManager\ADInteractionManager.exe";
+            string appConfigFile = Path.Combine(targetDir, "ADInteractionManager", "ADInteractionManager.exe");
 
             System.Configuration.Configuration configManager = ConfigurationManager.OpenExeConfiguration(appConfigFile);
 
@@ -1042,8 +1042,14 @@ namespace ADInteractionManager
             connectionString.Value = connectionStringValue;
             databaseConfig.ConnectionString = connectionString;
             directoryProcessorConfiguration.DatabaseConfig = databaseConfig;
-            // The section is removed before being added because adding an existing section name
-            // throws.
+            // Mono keeps the declaration of a removed section, so a section already in the file is
+            // updated in place; otherwise it is added.
+            ADInteractionManager.Configuration.DirectoryProcessorConfiguration existing = config.GetSection("directoryProcessorConfiguration") as ADInteractionManager.Configuration.DirectoryProcessorConfiguration;
+            if (existing != null)
+            {
+                existing.DatabaseConfig.ConnectionString.Value = connectionStringValue;
+                return;
+            }
             config.Sections.Remove("directoryProcessorConfiguration");
             config.Sections.Add("directoryProcessorConfiguration", directoryProcessorConfiguration);
         }

@@ -80,7 +80,7 @@ namespace System.Data.SqlClient
 		internal static string Translate(string sql)
 		{
 			// [name] quoting and the dbo schema: [ldap].[dbo].[t_values] -> `ldap`.`t_values`
-			sql = Regex.Replace(sql, @"\[([^\[\]]+)\]", "`$1`");
+			sql = Regex.Replace(sql, @"\[(\w+)\]", "`$1`");
 			sql = Regex.Replace(sql, @"`dbo`\.|\bdbo\.", "", I);
 			// insert ...; select cast(scope_identity() as int)  (with or without the ;)
 			sql = Regex.Replace(sql, @"\s*;?\s*select\s+cast\s*\(\s*scope_identity\s*\(\s*\)\s+as\s+int\s*\)", "; SELECT LAST_INSERT_ID()", I);
@@ -91,7 +91,7 @@ namespace System.Data.SqlClient
 			// delete t_x  (no FROM)
 			sql = Regex.Replace(sql, @"^(\s*)delete\s+(?!from\b)(\w+)(?=\s*(;|$|where\b))", "$1delete from $2", I);
 			// update t set c=... from u where ...  ->  update t join u set t.c=... where ...
-			Match m = Regex.Match(sql, @"^\s*update\s+(\w+)\s+set\s+(.+?)\s+from\s+(\w+)\s+where\s", I);
+			Match m = Regex.Match(sql, @"^\s*update\s+(\w+)\s+set\s+((?:(?!\bwhere\b)[^;])+?)\s+from\s+(\w+)\s+where\s", I);
 			if (m.Success)
 			{
 				string sets = Regex.Replace(m.Groups[2].Value, @"(^|,)\s*(\w+)\s*=", "$1" + m.Groups[1].Value + ".$2=");

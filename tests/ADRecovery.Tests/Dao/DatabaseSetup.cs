@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.DirectoryServices;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using ADInteractionManager;
@@ -10,11 +12,26 @@ namespace ADInteractionManager.ActiveDirectory
     public class DatabaseSetup
     {
         /// <summary>
-        /// Runs once before any test in the assembly; it currently does nothing.
+        /// Runs once before any test in the assembly: installs database ldap on the local MariaDB
+        /// (stubs/mariadb.sh) the way the setup does, through DatabaseInstaller with ConfigParams'
+        /// settings and the scripts copied beside the service assembly. An existing ldap is replaced.
         /// </summary>
         [AssemblyInitialize]
         public static void IntializeAssembly(TestContext ctx)
         {
+            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            // configureExeConfig writes the connection string for <target>/ADInteractionManager/ADInteractionManager.exe
+            Directory.CreateDirectory(dir + "ADInteractionManager");
+            File.Copy(dir + "ADInteractionManager.exe", dir + "ADInteractionManager/ADInteractionManager.exe", true);
+
+            MsiSetupParameter parameters = new ConfigParams().ConfigurationParameters;
+            parameters.SQLServerName = "127.0.0.1";
+            parameters.SQLPortNumber = "3306";
+            parameters.SQLAuthenticationType = 1;
+            parameters.SQLUserId = "adr";
+            parameters.SQLPassword = "adr";
+            parameters.TargetDirectory = dir;
+            new DatabaseInstaller(parameters).CreateAppWithNewDatabase();
         }
     }
 }

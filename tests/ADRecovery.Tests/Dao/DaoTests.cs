@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using ADInteractionFacade.Model;
+using ADInteractionManager.Dao;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Facade = ADInteractionManager.Interaction.ADInteractionFacade;
+
+namespace ADRecovery.Tests.Dao
+{
+    /// <summary>The DAOs against database ldap on the local MariaDB, installed by DatabaseSetup.</summary>
+    [TestClass]
+    public class DaoTests
+    {
+        static DAOFactory dao = DAOFactory.LazyInstance;
+
+        [TestMethod]
+        public void InstallerSeedsAdminAndWritesServiceConfig()
+        {
+            User admin = dao.UserDao.RetrieveByName("admin");
+            Assert.AreEqual("admin", admin.Password);
+            string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADInteractionManager", "ADInteractionManager.exe.config"));
+            StringAssert.Contains(config, "Initial Catalog=ldap");
+            Assert.IsNotNull(dao.Automation.RetrieveById(1));
+        }
+
+        [TestMethod]
+        public void LoginAndChangePassword()
+        {
+            Facade facade = new Facade();
+            Assert.IsTrue(facade.LoginToSystem("admin", "admin"));
+            Assert.IsFalse(facade.ChangePassword("admin", "wrong", "x"));
+            Assert.IsTrue(facade.ChangePassword("admin", "admin", "n3w"));
+            Assert.IsTrue(facade.LoginToSystem("admin", "n3w"));
+            Assert.IsFalse(facade.LoginToSystem("admin", "admin"));
+            Assert.IsTrue(facade.ChangePassword("admin", "n3w", "admin"));
+        }
+
+        [TestMethod]
+        public void BranchDomainAccountAndSchedule()
+        {
+            Branch branch = dao.BranchDao.SaveOrUpdate(new Branch { Url = "LDAP://dc/DC=x", DomainName = "x", DomainController = "dc", UserName = "u", Password = "p" });
+            Assert.IsTrue(branch.Id > 0);
+            Assert.AreEqual("p", dao.BranchDao.RetrieveById(branch.Id).Password);
+
+            ADDomainAccount account = dao.DomainAccountDao.SaveOrUpdate(new ADDomainAccount { BranchId = branch.Id, DomainName = "x", DomainController = "dc", UserName = "u", Password = "p" });
+            Assert.IsTrue(account.Id > 0);
+            Assert.AreEqual(account.Id, dao.DomainAccountDao.RetrieveByBranchId(branch.Id).Id);
+
+            ADScheduleEntry schedule = new ADScheduleEntry(branch.Id);
+            schedule.StartTime.Date = new DateTime(2024, 5, 6, 7, 8, 0);
+            schedule.RepeatIntervalHours = 12;
+            schedule = dao.ScheduleDao.SaveOrUpdate(schedule);
+            IList<ADScheduleEntry> schedules = dao.ScheduleDao.GetByBranchId(branch.Id);
+            Assert.AreEqual(1, schedules.Count);
+            Assert.AreEqual(schedule.StartTime.Date, schedules[0].StartTime.Date);
+            Assert.AreEqual(12, schedules[0].RepeatIntervalHours);
+        }
+
+        [TestMethod]
+        public void MailConfigKeepsOneRow()
+        {
+            Facade facade = new Facade();
+            facade.ConfigEmail("127.0.0.1", "a@x", "b@x", "Yes", "u", "p1", "Yes", "No", "", "25");
+            facade.ConfigEmail("127.0.0.1", "a@x", "b@x", "Yes", "u", "p2", "Yes", "No", "", "2525");
+            IList<MailConfig> configs = dao.MailConfigDao.RetrieveAll();
+            Assert.AreEqual(1, configs.Count);
+            Assert.AreEqual("p2", configs[0].Password);
+            Assert.AreEqual("2525", configs[0].PortNumber);
+        }
+
+        [TestMethod]
+        public void AutomationAndLog()
+        {
+            Facade facade = new Facade();
+            facade.AutomationSettings(new Automation { Count = 3, IsShedule = true, ForCount = false });
+            Automation automation = facade.getAutomationSettings();
+            Assert.AreEqual(3, automation.Count);
+            Assert.IsTrue(automation.IsShedule);
+            Assert.IsFalse(automation.ForCount);
+
+            LogData log = dao.LogDataDao.Add(new LogData("hello"));
+            Assert.IsTrue(log.Id > 0);
+            DataTable table = facade.LogGet();
+            Assert.AreEqual(typeof(long), table.Columns["f_id"].DataType);
+            Assert.AreEqual("hello", table.Rows[table.Rows.Count - 1]["f_message"]);
+            facade.LogClear();
+            Assert.AreEqual(0, facade.LogGet().Rows.Count);
+        }
+    }
+}
