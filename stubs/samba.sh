@@ -19,9 +19,9 @@ for p in $PKGS; do
 done
 if [ -n "$missing" ]; then
 	echo "samba.sh: installing$missing"
-	DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $missing >/tmp/samba-apt.log 2>&1 || {
+	DEBIAN_FRONTEND=noninteractive apt-get install -y -o DPkg::Lock::Timeout=600 --no-install-recommends $missing >/tmp/samba-apt.log 2>&1 || {
 		apt-get update >>/tmp/samba-apt.log 2>&1
-		DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $missing >>/tmp/samba-apt.log 2>&1
+		DEBIAN_FRONTEND=noninteractive apt-get install -y -o DPkg::Lock::Timeout=600 --no-install-recommends $missing >>/tmp/samba-apt.log 2>&1
 	}
 fi
 
