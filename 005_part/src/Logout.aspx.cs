@@ -62,7 +62,7 @@ public partial class Logout : System.Web.UI.Page, System.Web.SessionState.IRequi
                 }
                 // Get the identity from the return ticket
                 FormsIdentity id = new FormsIdentity(authTicket);
-                string cacheKey = id.Name + "_ROLES";
+                string cacheKey = ((System.Security.Principal.IIdentity)id).Name + "_ROLES"; // through IIdentity: Mono's FormsIdentity is no ClaimsIdentity
                 // Clear the roles from the cache
                 Context.Cache.Remove(cacheKey);
                 if (uname != "")
