@@ -20,6 +20,8 @@ namespace ADInteractionManager.ActiveDirectory
         public static void IntializeAssembly(TestContext ctx)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            // the install folder's log directory, where Logger writes by default
+            Directory.CreateDirectory(dir + "log");
             // configureExeConfig writes the connection string for <target>/ADInteractionManager/ADInteractionManager.exe
             Directory.CreateDirectory(dir + "ADInteractionManager");
             File.Copy(dir + "ADInteractionManager.exe", dir + "ADInteractionManager/ADInteractionManager.exe", true);
