@@ -14,6 +14,7 @@ LOG=${ADR_DB_LOG:-/tmp/mariadb.log}
 SOCK=$RUNDIR/mysqld.sock
 
 if ! command -v mariadbd >/dev/null 2>&1 && [ ! -x /usr/sbin/mariadbd ]; then
+	apt-get update -q >/dev/null
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -q mariadb-server >/dev/null
 fi
 PATH=$PATH:/usr/sbin
