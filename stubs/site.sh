@@ -82,6 +82,11 @@ CONF
 		i=$((i + 1)); [ $i -lt 60 ] || { echo "fastcgi-mono-server4 did not start; see $RUN/fastcgi.out" >&2; exit 1; }
 		sleep 1
 	done
+	# the first request compiles the login page
+	until [ "$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$WEB_PORT/UserLogin.aspx")" = 200 ]; do
+		i=$((i + 1)); [ $i -lt 120 ] || { echo "the site does not answer; see $RUN/fastcgi.out" >&2; exit 1; }
+		sleep 1
+	done
 	echo "site $SITE at http://127.0.0.1:$WEB_PORT/UserLogin.aspx"
 }
 

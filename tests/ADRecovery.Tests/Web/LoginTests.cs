@@ -44,7 +44,7 @@ namespace ADRecovery.Tests.Web
         {
             bool noDomain = FacadeRemotingTests.Facade.GetBranches().Count == 0;
             Login("admin", "admin", out Uri landed);
-            StringAssert.EndsWith(landed.AbsolutePath, noDomain ? "/AddFirstDomain.aspx" : "/Default.aspx");
+            StringAssert.EndsWith(landed.AbsolutePath.ToLowerInvariant(), noDomain ? "/addfirstdomain.aspx" : "/default.aspx");
 
             // the master page's logout link (LinkButton1) posts back and goes to Logout.aspx
             string page = Get("frmBackupDownload.aspx", out landed);
