@@ -1,7 +1,8 @@
 #!/bin/bash
 # Starts or stops the ADInteractionManager service under mono-service, from the site's
 # ADInteractionManager folder (the code expects the service folder inside the web root).
-#   scripts/service.sh [start|stop]
+#   scripts/service.sh [start|stop|deploy]   (deploy copies the build into the folder, and the install
+#   scripts into the site folder, where the installer looks for them)
 # Settings (environment): ADR_SITE (default <repo>/site),
 #   ADR_SERVICE_LOCK (default /tmp/ADInteractionManager.exe.lock, read by the site's ServiceController)
 set -e
@@ -20,8 +21,7 @@ stop() {
 	fi
 }
 
-start() {
-	stop
+deploy() {
 	mkdir -p "$DIR"
 	# The installer writes the connection string into the service's config: keep it once there.
 	for f in "$ROOT"/002_ADInteractionManager/bin/Debug/*; do
@@ -30,6 +30,12 @@ start() {
 			*) cp -r "$f" "$DIR/" ;;
 		esac
 	done
+	cp "$DIR"/*.txt "$SITE/"
+}
+
+start() {
+	stop
+	deploy
 	cd "$DIR"
 	MONO_IOMAP=all nohup mono-service -l:"$LOCK" -d:"$DIR" --no-daemon ADInteractionManager.exe >"$DIR/service.out" 2>&1 &
 	for i in $(seq 1 60); do
@@ -43,5 +49,6 @@ start() {
 case "${1:-start}" in
 	start) start ;;
 	stop) stop ;;
-	*) echo "usage: $0 [start|stop]" >&2; exit 2 ;;
+	deploy) deploy ;;
+	*) echo "usage: $0 [start|stop|deploy]" >&2; exit 2 ;;
 esac

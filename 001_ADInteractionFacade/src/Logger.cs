@@ -44,7 +44,7 @@ public class Logger
 		}
 		else
 		{
-			sb.Append("Method : " + exp.TargetSite.DeclaringType.FullName + "." + exp.TargetSite.Name + "()" + Environment.NewLine);
+			sb.Append("Method : " + (exp.TargetSite == null ? "" : exp.TargetSite.DeclaringType.FullName + "." + exp.TargetSite.Name) + "()" + Environment.NewLine);
 			sb.Append("Message : " + exp.Message + Environment.NewLine);
 			sb.Append("Stack Trace : " + exp.StackTrace + Environment.NewLine);
 		}
