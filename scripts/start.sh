@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts everything the program needs on this machine, in order: MariaDB (the SQL Server stand-in),
-# the Samba AD DC (the Active Directory stand-in), the database install when the database is absent,
+# the Samba AD DC (the Active Directory stand-in), the SMTP stand-in, the database install when the database is absent,
 # the service, and the web site at http://127.0.0.1:${ADR_WEB_PORT:-8080}/UserLogin.aspx.
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
@@ -9,6 +9,7 @@ export PATH=$PATH:/usr/sbin
 dotnet build "$ROOT/ADRecovery.sln" -nologo -v q >/tmp/adr-build.log 2>&1 || { cat /tmp/adr-build.log; exit 1; }
 "$ROOT/stubs/mariadb.sh"
 "$ROOT/stubs/samba.sh"
+"$ROOT/stubs/smtp.sh"
 "$ROOT/scripts/service.sh" deploy
 SITE=${ADR_SITE:-$ROOT/site}
 if ! mariadb --no-defaults -h127.0.0.1 -P"${ADR_DB_PORT:-3306}" -u"${ADR_DB_USER:-adr}" -p"${ADR_DB_PASSWORD:-adr}" -e "select 1 from ldap.t_users limit 1" >/dev/null 2>&1; then
