@@ -116,7 +116,10 @@ namespace ADInteractionFacade
 
         void LogClear();
 
-        bool SetLogfileConfig();
+        /// <summary>
+        /// Sets the log file's maximum size (MB) in the Logger's settings and makes the Logger use it.
+        /// </summary>
+        bool SetLogfileConfig(int size);
 
         /// <summary>
         /// Get-only in the contract, so callers can read this value but never set it through the

@@ -160,6 +160,7 @@ public partial class EmailSettings : System.Web.UI.Page, System.Web.SessionState
 
                     msgLabel.ForeColor = System.Drawing.Color.Green;
                     msgLabel.Text = "Email configuration was saved successfully";
+                    SetConfiguration();
                 }
                 else
                 {
@@ -174,10 +175,6 @@ public partial class EmailSettings : System.Web.UI.Page, System.Web.SessionState
             msgLabel.Text = "";
             string Alertmsg = "<script>javascript:alert('Server IP " + ex.Message.Replace("\n", "").Replace("\r", "").Replace("'", " ") + "');</script>";
             ScriptManager.RegisterStartupScript(this, GetType(), "AD_Log", Alertmsg, false);
-        }
-        finally
-        {
-            SetConfiguration();
         }
     }
     public bool IsPermittedToSendMail(string FromeMailId, string ToeMailId, string ipAddress, string userName, string password, bool enablessl, string portno)
@@ -199,7 +196,6 @@ public partial class EmailSettings : System.Web.UI.Page, System.Web.SessionState
             if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password))
             {
                 smtpclient.DeliveryMethod = SmtpDeliveryMethod.Network;
-                smtpclient.UseDefaultCredentials = true;
                 smtpclient.Credentials = new NetworkCredential(userName, password);
             }
 

@@ -12,11 +12,11 @@ public partial class frmLogfileConfiguration : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         this.Title = System.Configuration.ConfigurationManager.AppSettings["TAB_TITLE"];
-        // Requests without a UserName in session go to the login page. Response.Redirect ends the
+        // Requests without a logged-in user name go to the login page. Response.Redirect ends the
         // response here, so nothing below runs.
-        if ((String)(Session["UserName"]) == null)
+        if (String.IsNullOrEmpty(User.Identity.Name))
         {
-            Response.Redirect("Login.aspx");
+            Response.Redirect("UserLogin.aspx");
         }
     }
 
@@ -28,7 +28,7 @@ public partial class frmLogfileConfiguration : System.Web.UI.Page
             // An empty or non-numeric entry makes Convert.ToInt32 throw, which sends control to
             // the catch block.
             int txtDays1 = Convert.ToInt32(txtDays.Text);
-            bool b = Global.InteractionFacade.SetLogfileConfig();
+            bool b = Global.InteractionFacade.SetLogfileConfig(txtDays1);
             
             lblStatus.Text = "Log file max size  configured sucessfully.";
         }

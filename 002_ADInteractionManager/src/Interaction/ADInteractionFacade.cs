@@ -1560,10 +1560,22 @@ namespace ADInteractionManager.Interaction
             }
         }
 
-        public bool SetLogfileConfig()
+        public bool SetLogfileConfig(int size)
         {
-            Logger.ReloadSettings();
-            return true;
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\LogFileSettings\ADRecovery"))
+                {
+                    key.SetValue("Size", size.ToString());
+                }
+                Logger.ReloadSettings();
+                return true;
+            }
+            catch (Exception exception)
+            {
+                Logger.LogException(exception);
+                throw;
+            }
         }
         #endregion
     }

@@ -476,10 +476,11 @@ namespace ADInteractionManager.Workers
             throw new NotSupportedException();
         }
         /// <summary>
-        /// Left empty, so messages passed here go nowhere. Logging goes through Logger instead.
+        /// Adds the message to the log the Log page shows (t_log).
         /// </summary>
         protected void logMessage(string message)
         {
+            DAOFactory.Instance.LogDataDao.Add(new LogData(message));
         }
         public void Cancel()
         {

@@ -36,6 +36,7 @@ namespace ADInteractionManager.Workers
         }
         protected void logMessage(string message)
         {
+            DAOFactory.Instance.LogDataDao.Add(new LogData(message));
         }
         public void DoWork()
         {

@@ -1758,6 +1758,7 @@ namespace ADInteractionManager.Workers
 
 		protected void logMessage(string message)
 		{
+			DAOFactory.Instance.LogDataDao.Add(new LogData(message));
 		}
 
 		/// <summary>
