@@ -55,18 +55,18 @@ namespace ADRecovery.Tests.Web
             StringAssert.EndsWith(landed.AbsolutePath, "/UserLogin.aspx");
         }
 
-        string Login(string user, string password, out Uri landed)
+        internal string Login(string user, string password, out Uri landed)
         {
             string form = Get("UserLogin.aspx", out landed);
             return Post("UserLogin.aspx", form, new Dictionary<string, string> { { "UserTxt", user }, { "PwdTxt", password }, { "LoginImgBtn.x", "5" }, { "LoginImgBtn.y", "5" } }, out landed);
         }
 
-        string Get(string path) { Uri u; return Get(path, out u); }
+        internal string Get(string path) { Uri u; return Get(path, out u); }
 
-        string Get(string path, out Uri landed) { return Send(path, null, out landed); }
+        internal string Get(string path, out Uri landed) { return Send(path, null, out landed); }
 
         // posts the page's hidden fields (view state, event validation) back with the given fields
-        string Post(string path, string page, Dictionary<string, string> fields, out Uri landed)
+        internal string Post(string path, string page, Dictionary<string, string> fields, out Uri landed)
         {
             var body = new StringBuilder();
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
