@@ -115,6 +115,10 @@ namespace ADRecovery.Tests.Dao
         [TestMethod]
         public void DeleteByCountKeepsBaselineAndNewest()
         {
+            foreach (BackupData left in dao.BackupDataDao.RetrieveBackupsByBranchId(903))
+            {
+                dao.BackupDataDao.Delete(left);
+            }
             BackupData first = backup(903), second = backup(903), third = backup(903);
             dao.BackupDataDao.DeleteBackUps(2, true);
             CollectionAssert.AreEquivalent(new[] { first.Id, third.Id }, dao.BackupDataDao.RetrieveBackupsByBranchId(903).Select(x => x.Id).ToArray());

@@ -14,7 +14,8 @@ namespace ADInteractionManager.ActiveDirectory
         /// <summary>
         /// Runs once before any test in the assembly: installs database ldap on the local MariaDB
         /// (stubs/mariadb.sh) the way the setup does, through DatabaseInstaller with ConfigParams'
-        /// settings and the scripts copied beside the service assembly. An existing ldap is replaced.
+        /// settings and the scripts copied beside the service assembly. An installed ldap (scripts/start.sh
+        /// installs it) is kept, since the running service and site share it.
         /// </summary>
         [AssemblyInitialize]
         public static void IntializeAssembly(TestContext ctx)
@@ -26,6 +27,16 @@ namespace ADInteractionManager.ActiveDirectory
             Directory.CreateDirectory(dir + "ADInteractionManager");
             File.Copy(dir + "ADInteractionManager.exe", dir + "ADInteractionManager/ADInteractionManager.exe", true);
 
+            try
+            {
+                if (ADInteractionManager.Dao.DAOFactory.Instance.UserDao.RetrieveByName("admin") != null)
+                {
+                    return;
+                }
+            }
+            catch (Exception)
+            {
+            }
             MsiSetupParameter parameters = new ConfigParams().ConfigurationParameters;
             parameters.SQLServerName = "127.0.0.1";
             parameters.SQLPortNumber = "3306";
