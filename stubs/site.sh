@@ -8,6 +8,7 @@
 #   ADR_WEB_PORT   nginx port on 127.0.0.1 (default 8080)
 #   ADR_FCGI_PORT  fastcgi-mono-server4 port on 127.0.0.1 (default 9090)
 #   ADR_SERVICE_LOCK  mono-service lock file holding the service PID (default /tmp/ADInteractionManager.exe.lock)
+#   ADR_SMTP_PORT  port of the SMTP stand-in that web.config names for the install notice mail (default 2525)
 #   ADR_RUN        folder for nginx config, pids and logs (default <repo>/run/web)
 #   ADR_NO_BUILD=1 skip `dotnet build` of the web project
 set -e
@@ -35,7 +36,7 @@ assemble() {
 			if [ -d "$ROOT/$d/src/$a" ]; then cp -r "$ROOT/$d/src/$a" "$SITE/"; fi
 		done
 	done
-	sed "s|/tmp/ADInteractionManager.exe.lock|$LOCK|" "$ROOT/003_BEL/web.config" >"$SITE/web.config"
+	sed "s|/tmp/ADInteractionManager.exe.lock|$LOCK|; s|port=\"2525\"|port=\"${ADR_SMTP_PORT:-2525}\"|" "$ROOT/003_BEL/web.config" >"$SITE/web.config"
 	rm -f "$SITE/bin/"*
 	cp "$ROOT/003_BEL/bin/Debug/"*.dll "$SITE/bin/"
 }

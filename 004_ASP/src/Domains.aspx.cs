@@ -472,7 +472,7 @@ public partial class Domains
             {
                 msgLabel.ForeColor = Color.Red;
             }
-            else
+            else if (!msgLabel.Text.StartsWith("Deletion"))
             {
                 msgLabel.Text = "";
             }

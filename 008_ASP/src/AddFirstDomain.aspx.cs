@@ -73,7 +73,13 @@ public partial class AddFirstDomain : System.Web.UI.Page
             }
             else
             {
-                Response.Redirect("~/Schedules.aspx?DomainId=" + 1);
+                foreach (ADWebDomainAccount existing in Processor.DomainAccountsGet())
+                {
+                    if (existing.DomainController == DomainControllerTxt.Text.Trim())
+                    {
+                        Response.Redirect("~/Schedules.aspx?DomainId=" + existing.Id);
+                    }
+                }
             }
         }
         catch (ADWebException ex)
@@ -144,11 +150,9 @@ public partial class AddFirstDomain : System.Web.UI.Page
 
             message.BodyEncoding = System.Text.Encoding.UTF8;  // set encoding it should be in utf8
 
-            SmtpClient SMTPServer = new SmtpClient("smtp.bizmail.yahoo.com");   // initializing smtp clinet
+            SmtpClient SMTPServer = new SmtpClient();   // initializing smtp clinet: host and port from web.config (system.net/mailSettings)
 
             SMTPServer.DeliveryMethod = SmtpDeliveryMethod.Network;
-
-            SMTPServer.UseDefaultCredentials = true;
 
             SMTPServer.Credentials = new NetworkCredential("install@vendor.example", "<SMTP_PASSWORD>");
 

@@ -20,7 +20,7 @@ namespace ASP {
     ///<summary>
     ///domains_aspx is a page.</summary>
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class domains_aspx : Domains, System.Web.IHttpHandler {
+    public class domains_aspx : Domains, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
 
