@@ -317,8 +317,13 @@ public partial class BackupDomains : System.Web.UI.Page
                         Timer.Enabled = true;
                         Timer.Interval = 2000;
                         break;
-                    // A stopped backup gets the same success message as a completed one.
+                    // A stopped backup is dropped by the worker, so nothing was created.
                     case ADInteractionFacade.Workers.WorkerState.WorkerStatus.Stopped:
+                        msgLabel.Text = "Backup " + state.DomainName + " domain was stopped.";
+                        FillList();
+                        // Polling goes on while the worker is still dropping the stopped backup.
+                        Timer.Enabled = isBackupLocked;
+                        break;
                     case ADInteractionFacade.Workers.WorkerState.WorkerStatus.Completed:
                         // The time shown is measured up to StopTime. For a running backup, line
                         // 296 measures up to now instead.

@@ -210,10 +210,9 @@ namespace ADInteractionManager.Workers
                 }
                 else
                 {
-                    // The backup is deleted a second time through the facade. State ends as
-                    // Cancelling, not Canceled.
+                    // The backup is deleted a second time through the facade.
                     ADInteractionManager.Interaction.ADInteractionFacade.BackupDelete(backup);
-                    state.Status = WorkerState.WorkerStatus.Cancelling;
+                    state.Status = WorkerState.WorkerStatus.Canceled;
                 }
                 state.StopTime = DateTime.Now;
                 DAOFactory.LazyInstance.BackupDataDao.ClearConnectionPool();
