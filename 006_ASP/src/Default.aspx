@@ -237,7 +237,7 @@
                                                                 <asp:TreeView runat="server" ID="tombstoneTree" RootNodeStyle-ImageUrl="~/Images/domain.gif"
                                                                     ParentNodeStyle-ImageUrl="~/Images/container.gif" NodeIndent="20"
                                                                     LeafNodeStyle-ImageUrl="~/Images/object.gif" ShowCheckBoxes="All"
-                                                                    onclick="OnCheckBoxCheckChanged(event);" ExpandDepth="1" EnableClientScript="true"
+                                                                    onclick="OnCheckBoxCheckChanged(event);" ExpandDepth="1" EnableClientScript="true" PopulateNodesFromClient="false"
                                                                     OnTreeNodePopulate="tombstoneTree_TreeNodePopulate"
                                                                     OnSelectedNodeChanged="tombstoneTree_SelectedNodeChanged">
                                                                     <NodeStyle Font-Names="Arial" Font-Size="8pt" ForeColor="DarkBlue" HorizontalPadding="5px" />

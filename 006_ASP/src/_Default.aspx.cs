@@ -74,8 +74,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     }
 
     /// <summary>
-    /// Builds attribute nodes that inherit the parent's check state, but they are never added to
-    /// the tree, so they do not appear on the page.
+    /// Adds attribute nodes that inherit the parent's check state.
     /// </summary>
     private Boolean CreateNodesEntryAttributeList(System.Web.UI.WebControls.TreeNode parent, IList<Attribute> attributes)
     {
@@ -89,6 +88,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             attrNode.ShowCheckBox = attribute.IsCanRestore;
             attrNode.Checked = parent.Checked;
             attrNode.ImageUrl = "~/Images/attribute.gif";
+            parent.ChildNodes.Add(attrNode);
         }
         return true;
 
@@ -105,9 +105,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         newNode.ImageUrl = "~/Images/container.gif";
         newNode.ShowCheckBox = true;
         newNode.Checked = parent.Checked;
-        // Populating this node on demand goes back through TreeNodePopulate, which for an entry
-        // node refetches all deleted entries of the domain.
-        newNode.PopulateOnDemand = true;
+        newNode.PopulateOnDemand = false;
         newNode.SelectAction = TreeNodeSelectAction.None;
 
         parent.ChildNodes.Add(newNode);
@@ -123,7 +121,7 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         newNode.ImageUrl = "~/Images/icon_backup.gif";
         newNode.ShowCheckBox = false;
         newNode.Checked = parent.Checked;
-        newNode.PopulateOnDemand = false;
+        newNode.PopulateOnDemand = true;
         newNode.SelectAction = TreeNodeSelectAction.None;
 
         parent.ChildNodes.Add(newNode);
@@ -303,6 +301,9 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                     if (nodeInspector.Type == TreeNodeInspector.NodeType.Domain)
                         _root = node;
                     CreateNodeTombstoneEntries(node, _entries);
+                    break;
+                case TreeNodeInspector.NodeType.Backup:
+                    CreateNodeBackupEntry(node, nodeInspector.BackupId, nodeInspector.EntryTombstoneGuid);
                     break;
             }
 

@@ -29,6 +29,7 @@ namespace System.DirectoryServices
 	{
 		string path, server, dn, newClass;
 		PropertyCollection props;
+		bool loadedAll;
 
 		public DirectoryEntry() { AuthenticationType = AuthenticationTypes.Secure; }
 		public DirectoryEntry(string path) : this() { Path = path; }
@@ -45,7 +46,7 @@ namespace System.DirectoryServices
 			get { return path; }
 			set
 			{
-				path = value; props = null;
+				path = value; props = null; loadedAll = false;
 				LdapSession.ParsePath(value, out server, out dn);
 				if (dn.Equals("RootDSE", StringComparison.OrdinalIgnoreCase)) dn = "";
 			}
@@ -77,9 +78,10 @@ namespace System.DirectoryServices
 
 		void Load(string[] attrs)
 		{
-			if (props == null) props = new PropertyCollection(this);
+			if (props == null) { props = new PropertyCollection(this); loadedAll = false; }
 			LdapSession s = Session;
 			LdapEntry e = s.Read(dn.Length == 0 ? "" : DN, attrs);
+			if (Array.IndexOf(attrs, "*") >= 0) loadedAll = true;
 			foreach (KeyValuePair<string, List<object>> kv in s.Values(e)) props.Loaded(kv.Key, kv.Value);
 			foreach (string a in attrs)
 				if (a != "*" && a != "1.1" && e.getAttribute(a) == null) props.Loaded(a, new List<object>());
@@ -87,6 +89,20 @@ namespace System.DirectoryServices
 
 		public void RefreshCache() { props = null; Load(new string[] { "*" }); }
 		public void RefreshCache(string[] propertyNames) { Load(propertyNames); }
+
+		/// <summary>
+		/// ADSI's implicit GetInfo: reading a property not in the cache of an entry that was only
+		/// loaded for named properties (RefreshCache(names)) loads all of them once; values already
+		/// in the cache stay.
+		/// </summary>
+		internal void LoadImplicit(PropertyCollection into)
+		{
+			if (loadedAll || newClass != null || into != props) return;
+			loadedAll = true;
+			LdapSession s = Session;
+			foreach (KeyValuePair<string, List<object>> kv in s.Values(s.Read(dn.Length == 0 ? "" : DN, new string[] { "*" })))
+				if (!props.Has(kv.Key)) props.Loaded(kv.Key, kv.Value);
+		}
 
 		public string Name
 		{
@@ -258,18 +274,25 @@ namespace System.DirectoryServices
 		}
 
 		internal IEnumerable<PropertyValueCollection> All() { return map.Values; }
+		internal bool Has(string propertyName) { return map.ContainsKey(propertyName); }
 
 		public PropertyValueCollection this[string propertyName]
 		{
 			get
 			{
 				PropertyValueCollection c;
+				if (!map.ContainsKey(propertyName)) entry.LoadImplicit(this);
 				if (!map.TryGetValue(propertyName, out c)) map[propertyName] = c = new PropertyValueCollection(propertyName);
 				return c;
 			}
 		}
 
-		public bool Contains(string propertyName) { PropertyValueCollection c; return map.TryGetValue(propertyName, out c) && c.Count > 0; }
+		public bool Contains(string propertyName)
+		{
+			PropertyValueCollection c;
+			if (!map.ContainsKey(propertyName)) entry.LoadImplicit(this);
+			return map.TryGetValue(propertyName, out c) && c.Count > 0;
+		}
 		public int Count { get { return map.Count; } }
 
 		/// <summary>A snapshot, so that values may be set while the names are enumerated.</summary>
