@@ -78,12 +78,12 @@ namespace ADInteractionManager.ActiveDirectory
                     }
 
                     // With no lastKnownParent the object's own GUID is looked up in the local
-                    // store, and the DN found there becomes the parent.
+                    // store, and the parent DN stored for it becomes the parent.
                     if (lastParent == null)
                     { 
                         Entry parentEntry = DAOFactory.Instance.EntryDao.SearchByGuid(entry.ObjectGUID);
                         if (parentEntry != null)
-                            lastParent = parentEntry.DN;
+                            lastParent = DnUtils.ExtractShortDn(parentEntry.ParentDN);
                         
                     }
 
@@ -185,7 +185,7 @@ namespace ADInteractionManager.ActiveDirectory
                         {
                             Entry parentEntry = DAOFactory.Instance.EntryDao.SearchByGuid(entry.ObjectGUID);
                             if (parentEntry != null)
-                                lastParent = parentEntry.DN;
+                                lastParent = DnUtils.ExtractShortDn(parentEntry.ParentDN);
                         }
 
                         if (lastParent != null)
@@ -353,7 +353,7 @@ namespace ADInteractionManager.ActiveDirectory
                 {
                     Entry entr = DAOFactory.Instance.EntryDao.SearchByGuid(ObjGUID);
                     if (entr != null)
-                        lastParentAttr = new Uri(entr.DN, true).PathAndQuery;
+                        lastParentAttr = DnUtils.ExtractShortDn(entr.ParentDN);
                 }
                 
                 string newDN = string.Format("{0},{1}", restoredAttr, lastParentAttr);
