@@ -752,7 +752,6 @@ public partial class Domains
             if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password))
             {
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                client.UseDefaultCredentials = true;
                 client.Credentials = new System.Net.NetworkCredential(userName, password);
             }
 

@@ -526,12 +526,10 @@ namespace ADInteractionManager.Workers
                     {
                         smtp.EnableSsl = false;
                     }
-                    // Credentials are set only when both are given. Setting Credentials after
-                    // UseDefaultCredentials replaces the default credentials.
+                    // Credentials are set only when both are given.
                     if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password))
                     {
                         smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
-                        smtp.UseDefaultCredentials = true;
                         smtp.Credentials = new System.Net.NetworkCredential(userName, password);
                     }
                     smtp.Send(objMail);
