@@ -280,7 +280,7 @@ namespace ADInteractionManager.Workers
 								}
 								else
 								{
-									DirectoryEntry ReadEntry = OpenDirEntry(parentEntry, branch.UserName, branch.Password);
+									DirectoryEntry ReadEntry = OpenDirEntry(parentEntry, branch1.UserName, branch1.Password);
 									ReadEntry.RefreshCache();
 									if (dirEntry.Name.Equals(cn, StringComparison.CurrentCultureIgnoreCase))
 										dirEntry.MoveTo(ReadEntry);
@@ -536,8 +536,9 @@ namespace ADInteractionManager.Workers
 		public void ProcessDeletedEntry(string deletedEntry, string DomainName)
 		{
 			Entry entry = null;
-			// Only runs when no backup id was given. With lastest false, the object is revived
-			// from tombstone but no attributes are restored.
+			// Without a backup id, the object is revived from tombstone; with lastest false, no
+			// attributes are restored. With a backup id, the entry of that backup is restored
+			// (opened or created) with its branch's account.
 			if (this.backupId == 0)
 			{
 				deletedEntry = this.RestoreDeletedEntry(deletedEntry, DomainName);
@@ -548,6 +549,15 @@ namespace ADInteractionManager.Workers
 					{
 						this.RestoreEntry(entry, this.username, this.password);
 					}
+				}
+			}
+			else
+			{
+				entry = DAOFactory.Instance.EntryDao.SearchByDn(deletedEntry, this.backupId);
+				if (entry != null)
+				{
+					Branch entryBranch = DAOFactory.LazyInstance.BranchDao.RetrieveById(entry.BranchId);
+					this.RestoreEntry(entry, entryBranch.UserName, entryBranch.Password);
 				}
 			}
 		}
@@ -1569,11 +1579,14 @@ namespace ADInteractionManager.Workers
 							DirectoryEntry ParentGroup = new DirectoryEntry(branch.Url.Substring(0, branch.Url.LastIndexOf("/") + 1) + Convert.ToString(v), branch.UserName, branch.Password);
 
 							string mls = dirEntry.Path.Substring(dirEntry.Path.LastIndexOf("/") + 1);
-							// valCount is used here as the index into the group's member list.
-							// SetAttribute overwrites the value at that index when it exists and
-							// appends when it does not.
-							SetAttribute(ParentGroup, "member", valCount++, mls);
-							ParentGroup.CommitChanges();
+							// An index of -1 is never in range, so SetAttribute appends the member
+							// instead of overwriting another member of the group; a member already
+							// there is left alone (adding it again fails and would stop the other groups).
+							if (!ParentGroup.Properties["member"].Contains(mls))
+							{
+								SetAttribute(ParentGroup, "member", -1, mls);
+								ParentGroup.CommitChanges();
+							}
 						}
 
 						if (attr.Name.Equals("accountexpires", StringComparison.CurrentCultureIgnoreCase))
