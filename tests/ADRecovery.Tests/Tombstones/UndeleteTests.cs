@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.DirectoryServices;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using ADInteractionFacade;
+using ADInteractionFacade.Model;
+using ADInteractionFacade.Workers;
+using ADRecovery.Tests.Directory;
+using ADRecovery.Tests.Service;
+using ADRecovery.Tests.Web;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace ADRecovery.Tests.Tombstones
+{
+    /// <summary>
+    /// Deleted objects (Default.aspx and the facade) for users of the Samba DC backed up once through the
+    /// facade, then deleted in the directory.
+    /// </summary>
+    [TestClass]
+    public class UndeleteTests
+    {
+        const string Tree = "ctl00$ContentPlaceHolder1$tombstoneTree";
+        static readonly IInteractionFacade facade = FacadeRemotingTests.Facade;
+        static string description;
+        static long branchId;
+        static BackupData backup;
+        static Dictionary<string, DirectoryEntry> users = new Dictionary<string, DirectoryEntry>();
+        LoginTests web = new LoginTests();
+
+        [ClassInitialize]
+        public static void BackUpUsers(TestContext context)
+        {
+            LoginTests.StartSite(context);
+            description = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
+            foreach (string job in new[] { "latest", "attributes", "asis", "noparent" })
+            {
+                DirectoryEntry user = Samba.Create("user", "adr-u-");
+                user.Properties["description"].Value = "kept in backup " + job;
+                user.CommitChanges();
+                users[job] = user;
+            }
+            facade.BackupBranch(branchId);
+            for (int i = 0; i < 120 && (facade.BackupsGetByBranhId(branchId).Count == 0 || facade.IsBackupLocked()
+                || facade.GetBackupState().Status == WorkerState.WorkerStatus.Processing); i++)
+                Thread.Sleep(1000);
+            backup = facade.BackupsGetByBranhId(branchId).OrderByDescending(b => b.Id).First();
+            foreach (DirectoryEntry user in users.Values)
+                Assert.IsNotNull(facade.EntrySearchByBackupGuid(backup.Id, user.Guid.ToString()), "the backup holds the user");
+        }
+
+        /// <summary>
+        /// Deletes the user in the directory and returns its DN, GUID and name.
+        /// </summary>
+        static string[] Delete(string job)
+        {
+            DirectoryEntry user = Samba.Entry((string)users[job].Properties["distinguishedName"].Value);
+            string[] known = { (string)user.Properties["distinguishedName"].Value, user.Guid.ToString(), user.Name };
+            user.Parent.Children.Remove(user);
+            return known;
+        }
+
+        /// <summary>
+        /// Logs in and expands this class's domain on Default.aspx (a postback of the tree).
+        /// </summary>
+        string ExpandDomain()
+        {
+            web.Login("admin", "admin", out Uri landed);
+            string page = web.Get("Default.aspx");
+            string node = Regex.Match(page, "ec\\|(\\d+)&#39;\\)\"><img alt=\"Expand [^\"]*\\(" + description + "\\)\"").Groups[1].Value;
+            return Expand(page, node);
+        }
+
+        string Expand(string page, string node)
+        {
+            Assert.AreNotEqual("", node);
+            return web.Post("Default.aspx", page, new Dictionary<string, string> { { "__EVENTTARGET", Tree }, { "__EVENTARGUMENT", "ec|" + node } }, out Uri landed);
+        }
+
+        /// <summary>
+        /// The tree path (as in "_cs_0_3") of the node whose text follows its checkbox.
+        /// </summary>
+        static string NodeOf(string page, string text)
+        {
+            Match m = Regex.Match(page, "tombstoneTree_cs_([\\d_]+)\" type=\"checkbox\"[^>]*><(?:span|a) (?:(?!<input).)*?>" + Regex.Escape(text) + "</");
+            return m.Groups[1].Value;
+        }
+
+        [TestMethod]
+        public void DeletedUserIsListedAndUndeletedFromLatestBackup()
+        {
+            string[] user = Delete("latest");
+            string page = ExpandDomain();
+            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
+            Assert.AreNotEqual("", node, "the deleted user is listed with its name");
+
+            page = web.Post("Default.aspx", page, new Dictionary<string, string> {
+                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + node, "on" },
+                { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } }, out Uri landed);
+
+            StringAssert.Contains(page, "The objects were undeleted successfully");
+            DirectoryEntry back = Samba.Entry(user[0]);
+            Assert.AreEqual(user[1], back.Guid.ToString());
+            Assert.AreEqual("kept in backup latest", back.Properties["description"].Value);
+        }
+
+        /// <summary>
+        /// A deleted user's node lists the backups that hold it; a backup shows the user's attributes in it.
+        /// </summary>
+        [TestMethod]
+        public void BackupOfDeletedUserShowsItsAttributes()
+        {
+            string[] user = Delete("attributes");
+            string page = ExpandDomain();
+            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
+            page = Expand(page, node);
+            string backupNode = Regex.Match(page, "ec\\|(" + node + "_\\d+)&#39;\\)\"><img alt=\"Expand " + Regex.Escape(backup.ToDisplayString()) + "\"").Groups[1].Value;
+            page = Expand(page, backupNode);
+
+            Assert.AreNotEqual("", NodeOf(page, user[0]));
+            StringAssert.Contains(page, "description = `kept in backup attributes`");
+        }
+
+        /// <summary>
+        /// Undeleted as it is, the user is back at its DN with its GUID, without the attributes the
+        /// directory dropped on deletion.
+        /// </summary>
+        [TestMethod]
+        public void UndeleteAsItIsLeavesBackupAttributesOut()
+        {
+            string[] user = Delete("asis");
+            Entry tombstone = facade.RetrieveDeletedEntries(Samba.Root, Samba.User, Samba.Password).First(e => e.ObjectGUID == user[1]);
+
+            facade.RestoreEntry(tombstone.DeletedDN, null, Samba.User, Samba.Password, false, Samba.Realm);
+
+            DirectoryEntry back = Samba.Entry(user[0]);
+            Assert.AreEqual(user[1], back.Guid.ToString());
+            Assert.IsNull(back.Properties["description"].Value);
+        }
+
+        /// <summary>
+        /// A tombstone without lastKnownParent (removed here in the DC's own database) takes the parent
+        /// stored for its GUID in the backups, and is undeleted there.
+        /// </summary>
+        [TestMethod]
+        public void TombstoneWithoutLastKnownParentGoesBackUnderStoredParent()
+        {
+            string[] user = Delete("noparent");
+            Entry tombstone = facade.RetrieveDeletedEntries(Samba.Root, Samba.User, Samba.Password).First(e => e.ObjectGUID == user[1]);
+            string ldif = "dn: " + tombstone.DeletedDN.Substring(tombstone.DeletedDN.IndexOf('/', 7) + 1) + "\nchangetype: modify\ndelete: lastKnownParent\n";
+            Process ldbmodify = Process.Start(new ProcessStartInfo("ldbmodify", "-H " + (Environment.GetEnvironmentVariable("ADR_SAMBA_DIR") ?? "/var/lib/adrecovery-samba")
+                + "/private/sam.ldb --controls=show_deleted:1 --controls=relax:0") { UseShellExecute = false, RedirectStandardInput = true });
+            ldbmodify.StandardInput.Write(ldif);
+            ldbmodify.StandardInput.Close();
+            ldbmodify.WaitForExit();
+            Assert.AreEqual(0, ldbmodify.ExitCode);
+
+            tombstone = facade.RetrieveDeletedEntries(Samba.Root, Samba.User, Samba.Password).First(e => e.ObjectGUID == user[1]);
+            Assert.AreEqual("CN=Users," + Samba.BaseDn, tombstone.ParentDN);
+            facade.RestoreEntry(tombstone.DeletedDN, null, Samba.User, Samba.Password, false, Samba.Realm);
+
+            Assert.AreEqual(user[1], Samba.Entry(user[0]).Guid.ToString());
+        }
+    }
+}
