@@ -222,6 +222,9 @@ namespace ADInteractionManager
                     Logger.LogDatabasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings.Get("logDatabasePath"));
                 }
                 RemotingConfiguration.Configure(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADInteractionManager.exe.config"), false);
+                // Waits a full minute before touching the database; the service start call blocks
+                // for that time.
+                Thread.Sleep(60000);
                 // Done at start up so backup records left unfinished by an earlier stop are marked
                 // complete.
                 DAOFactory.LazyInstance.BackupDataDao.SetAllCompleteFlag();
