@@ -32,9 +32,12 @@ assemble() {
 	mkdir -p "$SITE/bin" "$SITE/log"
 	for d in 003_BEL 004_ASP 005_part 006_ASP 007_part 008_ASP; do
 		find "$ROOT/$d/src" -maxdepth 1 -type f \( -name '*.aspx' -o -name '*.master' -o -name '*.asax' -o -name '*.asmx' -o -name '*.svc' \) -exec cp {} "$SITE/" \;
-		for a in adimages Images images CSS Scripts; do
+		for a in adimages Images images CSS; do
 			if [ -d "$ROOT/$d/src/$a" ]; then cp -r "$ROOT/$d/src/$a" "$SITE/"; fi
 		done
+		# Scripts/ServerSettings.XML holds the backup-download settings frmBackupDownload saves (the service reads
+		# them from <site>/Scripts too): keep the site's copy once there
+		if [ -d "$ROOT/$d/src/Scripts" ]; then cp -rn "$ROOT/$d/src/Scripts" "$SITE/"; fi
 	done
 	sed "s|/tmp/ADInteractionManager.exe.lock|$LOCK|; s|port=\"2525\"|port=\"${ADR_SMTP_PORT:-2525}\"|" "$ROOT/003_BEL/web.config" >"$SITE/web.config"
 	rm -f "$SITE/bin/"*

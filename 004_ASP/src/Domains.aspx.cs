@@ -578,7 +578,7 @@ public partial class Domains
             {
                 EnableBtn(false);
                 tmrPostBack.Enabled = true;
-                Processor.BackupToStreamById(backupSelected.Id, (int)domainSelected.Id);
+                Processor.BackupToStreamById(backupSelected.Id, (int)Account.Id);
             }
             else
             {

@@ -64,7 +64,7 @@ namespace ADInteractionManager.Workers
 
         private string getBackupFileName(ADDomainAccount account, BackupData backup)
         {
-            return account.DomainController + "-" + account.DomainName + "." + backup.Date.ToString("dd-MM-yyyy.hh-mm");
+            return account.DomainController + "-" + account.DomainName + "." + backup.Date.ToString("dd-MM-yyyy.HH-mm");
         }
 
         protected void BackupToStream(BackupData data)
@@ -242,7 +242,7 @@ namespace ADInteractionManager.Workers
                             entry.refEntryId = currentObjectId;
                             entry.BranchId = branchId;
                             entry.BackupId = data.Id;
-                            entry.refParentEntryId = currentObjectId;
+                            entry.refParentEntryId = 0;
                             entry.Id = 0;
                             currentObjectId++;
 
