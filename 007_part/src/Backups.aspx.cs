@@ -1301,6 +1301,11 @@ public class Backups : System.Web.UI.Page
                     BackupTimer.Enabled = false;
                     Logger.LogMessage("Restore Completed", MethodBase.GetCurrentMethod());
                     break;
+                case WorkerState.WorkerStatus.CANCELED:
+                    msgLabel.ForeColor = System.Drawing.Color.Orange;
+                    msgLabel.Text = "Restoring " + status.DomainName + " domain was stopped. Objects: " + status.ItemsCount + " of " + status.ItemsTotalCount;
+                    BackupTimer.Enabled = false;
+                    break;
                 case WorkerState.WorkerStatus.WORKING:
                     msgLabel.ForeColor = System.Drawing.Color.Orange;
                     // While ItemsCount is still 0, the total is reported as being analyzed. For

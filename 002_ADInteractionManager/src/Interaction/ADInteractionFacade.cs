@@ -1355,8 +1355,7 @@ namespace ADInteractionManager.Interaction
             RestoreEntryProcess(entry);
             foreach (Entry childEntry in childEntries)
             {
-                fnClearAttributes(childEntry);
-                RestoreEntryTreeProcess(childEntry);
+                RestoreAllEntryTreeProcess(childEntry);
             }
         }
         public void RestoreAllEntryTree(long entryId)

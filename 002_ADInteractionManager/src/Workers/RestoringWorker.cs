@@ -598,7 +598,7 @@ namespace ADInteractionManager.Workers
 					// for inspection or a retry.
 					DAOFactory.LazyInstance.RestoreItemAttributeDao.DeleteAll();
 					DAOFactory.LazyInstance.RestoreItemDao.DeleteAll();
-					state.Status = WorkerState.WorkerStatus.READY;
+					state.Status = canceled ? WorkerState.WorkerStatus.CANCELED : WorkerState.WorkerStatus.READY;
 					state.StopTime = DateTime.Now;
 
 
@@ -708,6 +708,10 @@ namespace ADInteractionManager.Workers
 					entryLog.Append("Fetching entries completed. Count: " + entries.Count + System.Environment.NewLine);
 					foreach (Entry entry in entries)
 					{
+						if (canceled)
+						{
+							break;
+						}
 						entryLog.Append("Restoring Entry Name: " + entry.DN + " EntryId: " + entry.Id + "  ObjectGUID: " + entry.ObjectGUID + System.Environment.NewLine);
 						string entryDn = entry.DN;
 						state.ItemsCount = state.ItemsCount + 1;
@@ -776,9 +780,9 @@ namespace ADInteractionManager.Workers
 					{
 						Logger.LogMessage(entryLog.ToString());
 					}
-					// The loop ends on the first empty batch. One extra fetch always confirms that
-					// the batch is empty.
-					fetch = entries.Count > 0;
+					// The loop ends on the first empty batch, or once the restore is stopped. One
+					// extra fetch always confirms that the batch is empty.
+					fetch = entries.Count > 0 && !canceled;
 				}
 				while (fetch);
 			}
@@ -1775,13 +1779,13 @@ namespace ADInteractionManager.Workers
 		}
 
 		/// <summary>
-		/// Sets a flag that the pass and link loops check between items. Work already started is
-		/// not stopped, and StartEntryRestore does not check the flag.
+		/// Sets a flag that StartEntryRestore and the pass and link loops check between items. The
+		/// state shows stopping until the restore ends, then canceled.
 		/// </summary>
 		public void Cancel()
 		{
 			canceled = true;
-			state.Status = WorkerState.WorkerStatus.CANCELED;
+			state.Status = WorkerState.WorkerStatus.STOPPING;
 			logMessage("Restore is canceled...");
 		}
 		public WorkerState State
