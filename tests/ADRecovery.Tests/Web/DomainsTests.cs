@@ -28,13 +28,14 @@ namespace ADRecovery.Tests.Web
         }
 
         /// <summary>
-        /// The account of the Samba test domain on 127.0.0.1, saved through the facade when there is none.
+        /// The account of the Samba test domain on 127.0.0.1, saved through the facade (added when there is none). Saving
+        /// reloads the service's branches, which a service started less than a minute ago has not read yet.
         /// </summary>
         internal static ADDomainAccount TestDomain()
         {
             IInteractionFacade facade = FacadeRemotingTests.Facade;
-            return facade.DomainAccountsGet().FirstOrDefault(a => a.DomainController == "127.0.0.1")
-                ?? facade.DomainAccountSaveOrUpdate(0, 0, Domain, "127.0.0.1", Samba.Root, Samba.User, Samba.Password, "test domain");
+            ADDomainAccount account = facade.DomainAccountsGet().FirstOrDefault(a => a.DomainController == "127.0.0.1") ?? new ADDomainAccount();
+            return facade.DomainAccountSaveOrUpdate(account.Id, account.BranchId, Domain, "127.0.0.1", Samba.Root, Samba.User, Samba.Password, "test domain");
         }
 
         /// <summary>
