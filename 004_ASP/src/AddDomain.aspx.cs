@@ -10,8 +10,16 @@ using ADInteractionFacade.ModelNew;
 public partial class AddDomain : System.Web.UI.Page, IRequiresSessionState
 {
     private static ADWebDomainProcessor Processor = new ADWebDomainProcessor();                             
-    private static int domainId = -1;
-    private static ADWebDomainAccount account;
+    private int domainId
+    {
+        get { object value = Session["AddDomain.domainId"]; return value is int ? (int)value : -1; }
+        set { Session["AddDomain.domainId"] = value; }
+    }
+    private ADWebDomainAccount account
+    {
+        get { return Session["AddDomain.account"] as ADWebDomainAccount; }
+        set { Session["AddDomain.account"] = value; }
+    }
          
       
     protected int DomainId

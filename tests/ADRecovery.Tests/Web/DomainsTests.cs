@@ -93,6 +93,26 @@ namespace ADRecovery.Tests.Web
             Assert.IsFalse(facade.GetBranches().Any(b => b.Id == account.BranchId));
         }
 
+        /// <summary>
+        /// The domain one admin edits stays his while another admin opens the add form.
+        /// </summary>
+        [TestMethod]
+        public void EditIsNotTakenOverByAnotherAdminsAddForm()
+        {
+            ADDomainAccount account = TestDomain();
+            LoginTests other = new LoginTests();
+            web.Login("admin", "admin", out Uri landed);
+            other.Login("admin", "admin", out landed);
+            string edit = "AddDomain.aspx?DomainId=" + account.Id;
+            string page = web.Get(edit);
+
+            other.Get("AddDomain.aspx");
+            web.Post(edit, page, Fields(P, Domain, "127.0.0.1", "kept"), out landed);
+
+            Assert.AreEqual("/Schedules.aspx?DomainId=" + account.Id, landed.PathAndQuery);
+            Assert.AreEqual("kept", facade.DomainAccountGetByDomainId(account.Id).Description);
+        }
+
         [TestMethod]
         public void ScheduleIsAddedEditedAndDeleted()
         {
