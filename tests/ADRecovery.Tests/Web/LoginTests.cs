@@ -16,8 +16,8 @@ namespace ADRecovery.Tests.Web
     [TestClass]
     public class LoginTests
     {
-        static readonly string Site = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("ADR_WEB_PORT") ?? "8080") + "/";
-        CookieContainer jar = new CookieContainer();
+        internal static readonly string Site = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("ADR_WEB_PORT") ?? "8080") + "/";
+        internal CookieContainer jar = new CookieContainer();
 
         [ClassInitialize]
         public static void StartSite(TestContext context)
