@@ -45,7 +45,7 @@ public class InteractionWedService : System.Web.Services.WebService {
               ADWebDomainProcessor AdIn = new ADWebDomainProcessor();
             
 
-              AdIn.RestoreEntryTombstone(domainID, Name, null, false);
+              AdIn.RestoreEntryTombstone(domainID, Name, null, true);
               
 
           }
