@@ -1779,13 +1779,14 @@ namespace ADInteractionManager.Workers
 		}
 
 		/// <summary>
-		/// Sets a flag that StartEntryRestore and the pass and link loops check between items. The
-		/// state shows stopping until the restore ends, then canceled.
+		/// Sets a flag that StartEntryRestore and the pass and link loops check between items. A
+		/// running restore shows stopping until it ends, then canceled.
 		/// </summary>
 		public void Cancel()
 		{
 			canceled = true;
-			state.Status = WorkerState.WorkerStatus.STOPPING;
+			if (state.Status == WorkerState.WorkerStatus.PROCESSING)
+				state.Status = WorkerState.WorkerStatus.STOPPING;
 			logMessage("Restore is canceled...");
 		}
 		public WorkerState State
