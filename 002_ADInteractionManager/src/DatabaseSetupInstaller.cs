@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Configuration.Install;
@@ -8,7 +9,9 @@ namespace ADInteractionManager
     /// The setup's database step, run by installutil:
     /// installutil /sqlserver=host /sqlport=port /sqluser=user /sqlpassword=pwd /targetdir=folder\ ADInteractionManager.exe
     /// targetdir holds the install scripts and the ADInteractionManager folder whose config gets the
-    /// connection string. Without sqluser, Windows authentication is asked for.
+    /// connection string. Without sqluser, Windows authentication is asked for. Mono's installutil
+    /// gives the installer no context and so no /name=value parameters: there each is read from the
+    /// environment variable of that name.
     /// </summary>
     [RunInstaller(true)]
     public class DatabaseSetupInstaller : Installer
@@ -17,13 +20,18 @@ namespace ADInteractionManager
         {
             base.Install(stateSaver);
             MsiSetupParameter parameters = new ConfigParams().ConfigurationParameters;
-            parameters.SQLServerName = Context.Parameters["sqlserver"];
-            parameters.SQLPortNumber = Context.Parameters["sqlport"];
-            parameters.SQLUserId = Context.Parameters["sqluser"];
-            parameters.SQLPassword = Context.Parameters["sqlpassword"];
+            parameters.SQLServerName = parameter("sqlserver");
+            parameters.SQLPortNumber = parameter("sqlport");
+            parameters.SQLUserId = parameter("sqluser");
+            parameters.SQLPassword = parameter("sqlpassword");
             parameters.SQLAuthenticationType = string.IsNullOrEmpty(parameters.SQLUserId) ? 0 : 1;
-            parameters.TargetDirectory = Context.Parameters["targetdir"];
+            parameters.TargetDirectory = parameter("targetdir");
             new DatabaseInstaller(parameters).CreateAppWithNewDatabase();
+        }
+
+        private string parameter(string name)
+        {
+            return (Context == null ? null : Context.Parameters[name]) ?? Environment.GetEnvironmentVariable(name);
         }
     }
 }
