@@ -396,7 +396,8 @@ public class ADWebDomainProcessor
         }
         else if (isCompare)
         {
-            entries = Global.InteractionFacade.RetrieveEntriesFromBackupCompare(backupId);
+            // the compare view holds every entry of the backup in no set order: the root is its domain entry
+            entries = new List<Entry>(Global.InteractionFacade.RetrieveEntriesFromBackupCompare(backupId)).FindAll(e => e.SchemaClassName == "domainDNS");
         }
         else
         {

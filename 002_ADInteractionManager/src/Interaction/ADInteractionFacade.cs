@@ -331,7 +331,7 @@ namespace ADInteractionManager.Interaction
         {
             try
             {
-                ADInteractionService.DefaultInstance.BackupStop();
+                ADInteractionService.DefaultInstance.CompareStop();
             }
             catch (Exception exception)
             {
