@@ -357,14 +357,14 @@ public partial class Domains
         object sender, EventArgs e)
     {
 
-        // check whether a backup is in progress
-        isBackupLocked = Processor.IsBackupLocked();
-        if (isBackupLocked) // if backup is in progress, stop with a message
-        {
-            throw new ADWebException("Backup is in progress... Please wait until backup is finished.");
-        }
         try
         {
+            // check whether a backup is in progress
+            isBackupLocked = Processor.IsBackupLocked();
+            if (isBackupLocked) // if backup is in progress, stop with a message
+            {
+                throw new ADWebException("Backup is in progress... Please wait until backup is finished.");
+            }
             if (Account.Id <= 0)
             {
                 throw new ADWebException("Please select domain for upload");

@@ -57,7 +57,8 @@ namespace ADRecovery.Tests.Web
             byte[] file = Download(page, source.Id, out string name);
             Assert.AreEqual(FileName(source), name);
 
-            Wait(Upload(page, source.Id, name, file), source.Id);
+            BackupTests.WaitUntilUnlocked();
+            Wait(Upload(page, source.Id, name, file, "Upload backup is in progress..."), source.Id);
 
             BackupData copy = facade.BackupsGetByBranhId(account.BranchId).Single(b => b.Id != source.Id);
             Assert.AreEqual(source.Date, copy.Date);
@@ -82,6 +83,17 @@ namespace ADRecovery.Tests.Web
             page = Wait(Press(page, kept.Id, "buttonExportBackup"), kept.Id);
             Download(page, kept.Id, out string name);
             Assert.AreEqual("localhost-" + account.DomainName + "." + DateTime.Today.ToString("dd-MM-yyyy") + ".15-30.bin", name);
+        }
+
+        [TestMethod]
+        public void UploadDuringABackupIsRefusedWithAMessage()
+        {
+            string page = Select();
+            BackupTests.WaitUntilUnlocked();
+            facade.BackupBranch(account.BranchId);
+            Upload(page, 0, "localhost-" + account.DomainName + ".bin", new byte[] { 1 }, "Backup is in progress... Please wait until backup is finished.");
+            BackupTests.WaitUntilUnlocked();
+            Assert.AreEqual(1, facade.BackupsGetByBranhId(account.BranchId).Count);
         }
 
         /// <summary>
@@ -150,10 +162,12 @@ namespace ADRecovery.Tests.Web
             return web.Post("Domains.aspx", web.Get("Domains.aspx"), new Dictionary<string, string> { { "__EVENTTARGET", P + "listBoxDomains" }, { P + "listBoxDomains", account.Id.ToString() } }, out _);
         }
 
-        // the account's domain and the backup chosen in the lists, and an image button pressed
+        // the account's domain and the backup (0: none) chosen in the lists, and an image button pressed
         Dictionary<string, string> Fields(long backupId, string button)
         {
-            return new Dictionary<string, string> { { P + "listBoxDomains", account.Id.ToString() }, { P + "listBoxBackups", backupId.ToString() }, { P + button + ".x", "2" }, { P + button + ".y", "2" } };
+            var fields = new Dictionary<string, string> { { P + "listBoxDomains", account.Id.ToString() }, { P + button + ".x", "2" }, { P + button + ".y", "2" } };
+            if (backupId > 0) fields[P + "listBoxBackups"] = backupId.ToString();
+            return fields;
         }
 
         string Press(string page, long backupId, string button)
@@ -197,7 +211,7 @@ namespace ADRecovery.Tests.Web
         }
 
         // posts the form as multipart/form-data with the file in the page's file input
-        string Upload(string page, long backupId, string name, byte[] file)
+        string Upload(string page, long backupId, string name, byte[] file, string message)
         {
             Dictionary<string, string> fields = Hidden(page, Fields(backupId, "buttonImportBackup"));
             string boundary = "----" + Guid.NewGuid().ToString("N");
@@ -211,7 +225,7 @@ namespace ADRecovery.Tests.Web
             using (var reader = new StreamReader(response.GetResponseStream()))
             {
                 page = reader.ReadToEnd();
-                StringAssert.Contains(page, "Upload backup is in progress...");
+                StringAssert.Contains(page, message);
                 return page;
             }
         }
