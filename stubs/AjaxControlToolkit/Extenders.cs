@@ -68,11 +68,13 @@ namespace AjaxControlToolkit
 
 		protected override string StartupScript()
 		{
-			return "(function () { var p = actk.el(" + Js(ResolveClientID(PopupControlID)) + "), t = actk.el(" + Js(ResolveClientID(TargetControlID)) + "), bg;" +
+			// the background is found by its id, so a partial postback that runs this script again
+			// reuses or removes the one an earlier run made
+			return "(function () { var p = actk.el(" + Js(ResolveClientID(PopupControlID)) + "), t = actk.el(" + Js(ResolveClientID(TargetControlID)) + "), b = " + Js(ClientID + "_bg") + ";" +
 				" if (!p) return;" +
-				" var o = { show: function () { if (!bg) { bg = document.createElement('div'); bg.style.cssText = 'position:fixed;left:0;top:0;width:100%;height:100%;background:#000;opacity:0.3;z-index:9000'; document.body.appendChild(bg); }" +
+				" var o = { show: function () { var bg = actk.el(b); if (!bg) { bg = document.createElement('div'); bg.id = b; bg.style.cssText = 'position:fixed;left:0;top:0;width:100%;height:100%;background:#000;opacity:0.3;z-index:9000'; document.body.appendChild(bg); }" +
 				"   p.style.position = 'fixed'; p.style.left = '50%'; p.style.top = '40%'; p.style.transform = 'translate(-50%,-50%)'; p.style.zIndex = 9001; p.style.display = 'block'; }," +
-				"  hide: function () { p.style.display = 'none'; if (bg) { bg.parentNode.removeChild(bg); bg = null; } } };" +
+				"  hide: function () { p.style.display = 'none'; var bg = actk.el(b); if (bg) bg.parentNode.removeChild(bg); } };" +
 				" if (t) t.addEventListener('click', function () { o.show(); });" +
 				" actk.register(" + Js(BehaviorID ?? ClientID) + ", o);" +
 				(shown ? " o.show();" : " o.hide();") + " })();";
