@@ -176,23 +176,32 @@ namespace ADRecovery.Tests.Compare
             Assert.IsTrue(facade.BackupGetById(running).IsComplete);
         }
 
-        /// <summary>After a comparison, the web service's restore of the deleted entries puts the deleted user back.</summary>
+        /// <summary>
+        /// After a comparison, the web service's restores from it put the deleted user back and the changed user's
+        /// description as it was in the left backup.
+        /// </summary>
         [TestMethod]
-        public void RestoringTheDeletedFromTheComparisonBringsTheUserBack()
+        public void RestoringFromTheComparisonPutsTheUsersBack()
         {
             Compare(1);
+            Soap("RestoreDelEntryFrmComp", "");
+            Soap("RestoreModEntryFrmComp", "<backUpID>" + left + "</backUpID>");
+            Assert.AreEqual("gone", Samba.Entry("CN=g" + tag + "," + ou).Properties["description"].Value);
+            Assert.AreEqual("kept", Samba.Entry("CN=k" + tag + "," + ou).Properties["description"].Value);
+        }
+
+        /// <summary>Calls an operation of the site's SOAP web service and waits for the restore it starts.</summary>
+        static void Soap(string operation, string arguments)
+        {
             WaitUntil(() => !facade.IsRestoreLocked());
-            web.Login("admin", "admin", out Uri landed);
             using (WebClient client = new WebClient())
             {
                 client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
-                client.Headers["SOAPAction"] = "\"http://tempuri.org/RestoreDelEntryFrmComp\"";
-                client.Headers[HttpRequestHeader.Cookie] = web.jar.GetCookieHeader(new Uri(LoginTests.Site));
+                client.Headers["SOAPAction"] = "\"http://tempuri.org/" + operation + "\"";
                 client.UploadString(LoginTests.Site + "InteractionWedService.asmx", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
-                    + "<soap:Body><RestoreDelEntryFrmComp xmlns=\"http://tempuri.org/\" /></soap:Body></soap:Envelope>");
+                    + "<soap:Body><" + operation + " xmlns=\"http://tempuri.org/\">" + arguments + "</" + operation + "></soap:Body></soap:Envelope>");
             }
             WaitUntil(() => !facade.IsRestoreLocked());
-            Assert.AreEqual("gone", Samba.Entry("CN=g" + tag + "," + ou).Properties["description"].Value);
         }
     }
 }
