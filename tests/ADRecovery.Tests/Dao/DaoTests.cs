@@ -20,7 +20,9 @@ namespace ADRecovery.Tests.Dao
         {
             User admin = dao.UserDao.RetrieveByName("admin");
             Assert.AreEqual("admin", admin.Password);
-            string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADInteractionManager", "ADInteractionManager.exe.config"));
+            // the service's config in the site, where scripts/start.sh runs the install
+            string site = Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../site");
+            string config = File.ReadAllText(Path.Combine(site, "ADInteractionManager", "ADInteractionManager.exe.config"));
             StringAssert.Contains(config, "Initial Catalog=ldap");
             Assert.IsNotNull(dao.Automation.RetrieveById(1));
         }
