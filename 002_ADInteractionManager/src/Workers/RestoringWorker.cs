@@ -215,8 +215,7 @@ namespace ADInteractionManager.Workers
 		}
 
 		/// <summary>
-		/// If no tombstone is found or the revive fails, the input DN is returned unchanged and
-		/// used for the later lookup by DN.
+		/// If no tombstone is found or the revive fails, the input DN is returned unchanged.
 		/// </summary>
 		public string RestoreDeletedEntry(string deletedEntry, string DomainName)
 		{
@@ -536,13 +535,14 @@ namespace ADInteractionManager.Workers
 		public void ProcessDeletedEntry(string deletedEntry, string DomainName)
 		{
 			Entry entry = null;
-			// Without a backup id, the object is revived from tombstone; with lastest false, no
-			// attributes are restored. With a backup id, the entry of that backup is restored
-			// (opened or created) with its branch's account.
+			// Without a backup id, the object is revived from tombstone; with lastest false, or when
+			// no tombstone was revived, no attributes are restored. With a backup id, the entry of
+			// that backup is restored (opened or created) with its branch's account.
 			if (this.backupId == 0)
 			{
+				string tombstone = deletedEntry;
 				deletedEntry = this.RestoreDeletedEntry(deletedEntry, DomainName);
-				if (this.lastest)
+				if (this.lastest && deletedEntry != tombstone)
 				{
 					entry = DAOFactory.Instance.EntryDao.SearchLatestByDn(deletedEntry);
 					if (entry != null)

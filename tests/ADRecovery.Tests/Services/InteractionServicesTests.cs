@@ -52,22 +52,25 @@ namespace ADRecovery.Tests.Services
         }
 
         /// <summary>
-        /// The backup of this class's domain newer than <paramref name="after"/>, once the service's backup state ends.
+        /// The backup of this class's domain newer than <paramref name="after"/>, once the service's backup state
+        /// for it ends (or, when another backup has started since, once it is stored complete).
         /// </summary>
         static BackupData BackupAfter(long after)
         {
+            WorkerState state = null;
             for (int i = 0; i < 180; i++)
             {
-                WorkerState state = facade.GetBackupState();
+                state = facade.GetBackupState();
                 BackupData backup = facade.BackupsGetByBranhId(account.BranchId).FirstOrDefault(b => b.Id > after);
-                if (backup != null && state.BackupId == backup.Id && state.Status != WorkerState.WorkerStatus.Processing)
+                if (backup != null && (state.BackupId == backup.Id ? state.Status != WorkerState.WorkerStatus.Processing : backup.IsComplete))
                 {
-                    Assert.AreEqual(WorkerState.WorkerStatus.Completed, state.Status);
+                    if (state.BackupId == backup.Id)
+                        Assert.AreEqual(WorkerState.WorkerStatus.Completed, state.Status);
                     return backup;
                 }
                 Thread.Sleep(1000);
             }
-            Assert.Fail("no backup of the domain completed");
+            Assert.Fail("no backup of the domain completed; the service's backup state: " + state.BackupId + " " + state.Status);
             return null;
         }
 
@@ -118,6 +121,30 @@ namespace ADRecovery.Tests.Services
             DirectoryEntry back = Samba.Entry(dn);
             Assert.AreEqual(guid, back.Guid.ToString());
             Assert.AreEqual("kept in backup", back.Properties["description"].Value);
+        }
+
+        /// <summary>
+        /// A name without a tombstone revives nothing, so nothing of the latest backup is written (the search base,
+        /// the domain object, keeps what it holds now).
+        /// </summary>
+        [TestMethod]
+        public void RestoreDelObjectOfUnknownNameLeavesDomainObjectAlone()
+        {
+            DirectoryEntry domain = Samba.Entry(Samba.BaseDn);
+            object oem = domain.Properties["oEMInformation"].Value;
+            domain.Properties["oEMInformation"].Value = "changed after the backup";
+            domain.CommitChanges();
+            try
+            {
+                StringAssert.Contains(Soap("RestoreDelObject", "<domainID>" + account.Id + "</domainID><Name>adr-none-" + Guid.NewGuid().ToString("N").Substring(0, 8) + "</Name>"), "<RestoreDelObjectResult />");
+
+                Assert.AreEqual("changed after the backup", Samba.Entry(Samba.BaseDn).Properties["oEMInformation"].Value);
+            }
+            finally
+            {
+                domain.Properties["oEMInformation"].Value = oem;
+                domain.CommitChanges();
+            }
         }
     }
 }
