@@ -2,44 +2,25 @@
 
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
     <script type="text/javascript">
-    // A checked box checks or unchecks the boxes below it; the parent is checked when all its children are.
+    // A checked box checks or unchecks the boxes below it; a parent is checked when all its children are.
+    // The tree names a node's box <tree>_cs_<path>, and a child's path continues its parent's with _<index>.
     function OnCheckBoxCheckChanged(evt) {
         var src = evt.target || window.event.srcElement;
         if (src.tagName.toLowerCase() != "input" || src.type != "checkbox") return;
-        var table = GetParentByTagName("table", src);
-        var next = table.nextSibling;
-        while (next && next.nodeType != 1) next = next.nextSibling;
-        if (next && next.tagName.toLowerCase() == "div") {
-            var boxes = next.getElementsByTagName("input");
-            for (var i = 0; i < boxes.length; i++) if (boxes[i].type == "checkbox") boxes[i].checked = src.checked;
+        var boxes = document.getElementsByTagName("input");
+        for (var i = 0; i < boxes.length; i++)
+            if (boxes[i].type == "checkbox" && boxes[i].name.indexOf(src.name + "_") == 0) boxes[i].checked = src.checked;
+        var name = src.name;
+        while (name.lastIndexOf("_") > name.indexOf("_cs_") + 3) {
+            name = name.substring(0, name.lastIndexOf("_"));
+            var parent = document.getElementsByName(name)[0];
+            if (!parent || parent.type != "checkbox") continue;
+            var all = src.checked;
+            for (var j = 0; all && j < boxes.length; j++)
+                if (boxes[j].type == "checkbox" && boxes[j].name.indexOf(name + "_") == 0
+                    && /^\d+$/.test(boxes[j].name.substring(name.length + 1)) && !boxes[j].checked) all = false;
+            parent.checked = all;
         }
-        CheckUncheckParents(src, src.checked);
-    }
-    function CheckUncheckParents(box, check) {
-        var div = GetParentByTagName("div", box);
-        if (!div) return;
-        var table = div.previousSibling;
-        while (table && table.nodeType != 1) table = table.previousSibling;
-        if (!table || table.tagName.toLowerCase() != "table") return;
-        if (check) {
-            var children = div.childNodes;
-            for (var i = 0; i < children.length; i++) {
-                if (children[i].nodeType == 1 && children[i].tagName.toLowerCase() == "table") {
-                    var b = children[i].getElementsByTagName("input")[0];
-                    if (b && b.type == "checkbox" && !b.checked) return;
-                }
-            }
-        }
-        var inputs = table.getElementsByTagName("input");
-        if (inputs.length > 0 && inputs[0].type == "checkbox") {
-            inputs[0].checked = check;
-            CheckUncheckParents(inputs[0], check);
-        }
-    }
-    function GetParentByTagName(tagName, element) {
-        var parent = element.parentNode;
-        while (parent && parent.tagName && parent.tagName.toLowerCase() != tagName) parent = parent.parentNode;
-        return (parent && parent.tagName) ? parent : null;
     }
     </script>
     <asp:ScriptManager ID="ScriptManager1" runat="server">
