@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.DirectoryServices;
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
 using ADInteractionFacade;
@@ -194,13 +193,7 @@ namespace ADRecovery.Tests.Compare
         static void Soap(string operation, string arguments)
         {
             WaitUntil(() => !facade.IsRestoreLocked());
-            using (WebClient client = new WebClient())
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
-                client.Headers["SOAPAction"] = "\"http://tempuri.org/" + operation + "\"";
-                client.UploadString(LoginTests.Site + "InteractionWedService.asmx", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
-                    + "<soap:Body><" + operation + " xmlns=\"http://tempuri.org/\">" + arguments + "</" + operation + "></soap:Body></soap:Envelope>");
-            }
+            ADRecovery.Tests.Services.InteractionServicesTests.Soap(operation, arguments);
             WaitUntil(() => !facade.IsRestoreLocked());
         }
     }

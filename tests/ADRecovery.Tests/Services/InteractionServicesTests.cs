@@ -21,7 +21,6 @@ namespace ADRecovery.Tests.Services
     [TestClass]
     public class InteractionServicesTests
     {
-        static readonly string Site = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("ADR_WEB_PORT") ?? "8080") + "/";
         static readonly IInteractionFacade facade = FacadeRemotingTests.Facade;
         static ADDomainAccount account;
 
@@ -35,13 +34,13 @@ namespace ADRecovery.Tests.Services
         /// <summary>
         /// Posts a SOAP 1.1 envelope calling the .asmx operation and returns the answer.
         /// </summary>
-        static string Soap(string operation, string arguments)
+        internal static string Soap(string operation, string arguments)
         {
             using (WebClient client = new WebClient())
             {
                 client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
                 client.Headers["SOAPAction"] = "\"http://tempuri.org/" + operation + "\"";
-                return client.UploadString(Site + "InteractionWedService.asmx", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
+                return client.UploadString(LoginTests.Site + "InteractionWedService.asmx", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
                     + operation + " xmlns=\"http://tempuri.org/\">" + arguments + "</" + operation + "></soap:Body></soap:Envelope>");
             }
         }
@@ -90,7 +89,7 @@ namespace ADRecovery.Tests.Services
         {
             BackupTests.WaitUntilUnlocked();
             long last = LastBackupId();
-            ChannelFactory<IInteractionService> factory = new ChannelFactory<IInteractionService>(new BasicHttpBinding(), Site + "InteractionService.svc");
+            ChannelFactory<IInteractionService> factory = new ChannelFactory<IInteractionService>(new BasicHttpBinding(), LoginTests.Site + "InteractionService.svc");
 
             Assert.AreEqual("", factory.CreateChannel().BackUpDomain(account.BranchId));
 
