@@ -39,14 +39,14 @@ namespace ADRecovery.Tests.Compare
             Samba.Entry(Samba.BaseDn).Children.Add("OU=cmp" + tag, "organizationalUnit").CommitChanges();
             User("k", "kept");
             User("g", "gone");
-            left = Backup(account.BranchId);
+            left = BackupTests.BackUp(account.BranchId).Id;
 
             User("a", "added");
             Samba.Entry(ou).Children.Remove(Samba.Entry("CN=g" + tag + "," + ou));
             DirectoryEntry changed = Samba.Entry("CN=k" + tag + "," + ou);
             changed.Properties["description"].Value = "changed";
             changed.CommitChanges();
-            right = Backup(account.BranchId);
+            right = BackupTests.BackUp(account.BranchId).Id;
         }
 
         [ClassCleanup]
@@ -70,15 +70,6 @@ namespace ADRecovery.Tests.Compare
         {
             for (int i = 0; i < 600 && !done(); i++) Thread.Sleep(1000);
             Assert.IsTrue(done(), "timed out");
-        }
-
-        /// <summary>A complete backup of the branch, once no other backup runs.</summary>
-        static long Backup(long branchId)
-        {
-            WaitUntil(() => !facade.IsBackupLocked());
-            facade.BackupBranch(branchId);
-            WaitUntil(() => !facade.IsBackupLocked() && facade.BackupsGetByBranhId(branchId).Count(b => b.IsComplete) > (left == 0 ? 0 : 1));
-            return facade.BackupsGetByBranhId(branchId).Max(b => b.Id);
         }
 
         static void Compare(long type)

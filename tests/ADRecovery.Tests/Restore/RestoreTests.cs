@@ -53,14 +53,7 @@ namespace ADRecovery.Tests.Restore
             Add(ou, "OU=sub", "organizationalUnit");
 
             long branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
-            // a backup asked for while another one runs is not made: ask again
-            for (int i = 0; i < 300 && (facade.BackupsGetByBranhId(branchId).Count == 0 || facade.IsBackupLocked()); i++)
-            {
-                if (i % 20 == 0 && !facade.IsBackupLocked()) facade.BackupBranch(branchId);
-                Thread.Sleep(1000);
-            }
-            backup = facade.BackupsGetByBranhId(branchId).Single();
-            Assert.IsTrue(backup.IsComplete);
+            backup = BackupTests.BackUp(branchId);
         }
 
         static DirectoryEntry Add(string parent, string rdn, string cls, params object[] attributes)

@@ -37,6 +37,29 @@ namespace ADRecovery.Tests.Web
             for (int i = 0; i < 180 && FacadeRemotingTests.Facade.IsBackupLocked(); i++) Thread.Sleep(1000);
         }
 
+        /// <summary>
+        /// Backs the branch up through the facade and returns the new complete backup; a backup asked for
+        /// while another one runs is not made, so it asks again.
+        /// </summary>
+        internal static BackupData BackUp(long branchId)
+        {
+            IInteractionFacade facade = FacadeRemotingTests.Facade;
+            long before = facade.BackupsGetByBranhId(branchId).Select(b => b.Id).DefaultIfEmpty(0).Max();
+            for (int i = 0; i < 10; i++)
+            {
+                WaitUntilUnlocked();
+                BackupData made = facade.BackupsGetByBranhId(branchId).Where(b => b.Id > before && b.IsComplete).OrderBy(b => b.Id).FirstOrDefault();
+                if (made != null)
+                {
+                    return made;
+                }
+                facade.BackupBranch(branchId);
+                Thread.Sleep(2000);
+            }
+            Assert.Fail("no backup of branch " + branchId);
+            return null;
+        }
+
         [TestMethod]
         public void BackupOfTheDomainStoresEveryEntryAsTheDirectoryGivesIt()
         {
@@ -122,17 +145,6 @@ namespace ADRecovery.Tests.Web
                 facade.AutomationSettings(before);
                 facade.DomainAccountDelete(account.Id);
             }
-        }
-
-        // backs the branch up through the facade and returns the new backup once the worker is done
-        BackupData BackUp(long branchId)
-        {
-            WaitUntilUnlocked();
-            long last = facade.BackupsGetByBranhId(branchId).Select(b => b.Id).DefaultIfEmpty().Max();
-            facade.BackupBranch(branchId);
-            for (int i = 0; i < 20 && !facade.IsBackupLocked() && facade.BackupsGetByBranhId(branchId).All(b => b.Id <= last); i++) Thread.Sleep(250);
-            WaitUntilUnlocked();
-            return facade.BackupsGetByBranhId(branchId).Single(b => b.Id > last);
         }
 
         // ticks BackupDomains' timer until the message says the text
