@@ -34,6 +34,8 @@ namespace ADRecovery.Tests.Tombstones
         public static void BackUpUsers(TestContext context)
         {
             LoginTests.StartSite(context);
+            // an undeleted user account gets the password set on frmPasswordConfig
+            facade.ConfigPassword("Undel.Pw1x");
             description = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
             branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
             foreach (string job in new[] { "latest", "attributes", "asis", "noparent" })
@@ -43,11 +45,7 @@ namespace ADRecovery.Tests.Tombstones
                 user.CommitChanges();
                 users[job] = user;
             }
-            facade.BackupBranch(branchId);
-            for (int i = 0; i < 120 && (facade.BackupsGetByBranhId(branchId).Count == 0 || facade.IsBackupLocked()
-                || facade.GetBackupState().Status == WorkerState.WorkerStatus.Processing); i++)
-                Thread.Sleep(1000);
-            backup = facade.BackupsGetByBranhId(branchId).OrderByDescending(b => b.Id).First();
+            backup = BackupTests.BackUp(branchId);
             foreach (DirectoryEntry user in users.Values)
                 Assert.IsNotNull(facade.EntrySearchByBackupGuid(backup.Id, user.Guid.ToString()), "the backup holds the user");
         }
