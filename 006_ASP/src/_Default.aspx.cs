@@ -51,6 +51,8 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     //FOR RESTORE OUTSIDE EVENTS ONLY
     private static IList<Entry> _entries = null;
     private static TreeNode _root = null;
+    // Set when a backup's entry or attribute is queued, to be written after the undelete.
+    private Boolean restoreQueued = false;
 
     private Boolean CreateNodeSystemAttributes(System.Web.UI.WebControls.TreeNode parent, IList<Attribute> attributes)
     {
@@ -376,13 +378,14 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                         restored = true;
                         break;
 
+                    case TreeNodeInspector.NodeType.Entry:
                     case TreeNodeInspector.NodeType.Backup:
                         Processor.RestoreEntryAttributes(nodeInspector.EntryId);
-                        restored = true;
+                        restored = restoreQueued = true;
                         break;
                     case TreeNodeInspector.NodeType.Attribute:
                         Processor.RestoreEntryAttribute(nodeInspector.AttributeId);
-                        restored = true;
+                        restored = restoreQueued = true;
                         break;
                 }
             }
@@ -429,7 +432,10 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                         nodeInspector.TombstoneEntry.SetRestoreLastestBackup(childRestoreLastestBackup);
                         node.Value = nodeInspector.TombstoneEntry.Value;
                         break;
+                case TreeNodeInspector.NodeType.Entry:
                 case TreeNodeInspector.NodeType.Backup:
+                    // Passes the choice of the entry's attributes below it upward.
+                    restoreLastestBackup &= childRestoreLastestBackup;
                     if (node.Checked)
                     {
                         restoreLastestBackup = false;
@@ -460,8 +466,11 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             msgLabel.Text = "Undelete processing... Please Wait...";
             Boolean restoreLastestBackup;
             processCheckNodes(tombstoneTree.Nodes, false, out restoreLastestBackup);
+            Processor.RestoreBackupPrepare(0);
             Boolean restored = false;
             ProcessNode1(tombstoneTree.Nodes, out restored);
+            // The chosen backup's entry or attributes are written to the undeleted objects.
+            if (restoreQueued) Processor.RestoreBackupDoWork(0);
             // The tree is rebuilt before the check for an empty selection, so the user's ticks are
             // also cleared when nothing was restored.
             FillTree();

@@ -1121,12 +1121,12 @@ public class Backups : System.Web.UI.Page
     /// </summary>
     protected void compareOpenNewWindow(long backup1, long backup2)
     {
-        String divOpen = "<script language='javascript'>"
-            + "w = window.open('BackupsCompare.aspx?CompareLeft=" + backup1 + "&CompareRight=" + backup2 + "&IsFiltered=0&backupType=" + backupType + "', 'AD_Compare', 'width=850, height=550,left=100,top=100, menubar=no, resize=1, scrollbars=yes');"
-            + "</script>";
+        // Registered without its own script tags: a partial postback reads a tagged block as
+        // markup, where the '&' of the address is an error.
+        String divOpen = "w = window.open('BackupsCompare.aspx?CompareLeft=" + backup1 + "&CompareRight=" + backup2 + "&IsFiltered=0&backupType=" + backupType + "', 'AD_Compare', 'width=850, height=550,left=100,top=100, menubar=no, resize=1, scrollbars=yes');";
         // Registering under the key "AD_Compare" means a second registration in the same request
         // is ignored.
-        ScriptManager.RegisterStartupScript(this.ProgressBarModalPopupExtender, ProgressBarModalPopupExtender.GetType(), "AD_Compare", divOpen, false);
+        ScriptManager.RegisterStartupScript(this.ProgressBarModalPopupExtender, ProgressBarModalPopupExtender.GetType(), "AD_Compare", divOpen, true);
     }
 
     protected void buttonViewLog_Click(object sender, EventArgs e)

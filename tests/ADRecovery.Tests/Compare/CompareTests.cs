@@ -8,6 +8,7 @@ using ADInteractionFacade;
 using ADInteractionFacade.Model;
 using ADInteractionFacade.Workers;
 using ADRecovery.Tests.Directory;
+using ADRecovery.Tests.Restore;
 using ADRecovery.Tests.Service;
 using ADRecovery.Tests.Web;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -113,16 +114,24 @@ namespace ADRecovery.Tests.Compare
         }
 
         /// <summary>
-        /// The compare window of Backups.aspx runs the comparison and shows its progress until the tree comes; Compare
-        /// Results then lists the deleted, changed and added user, and the changed user's new description.
+        /// Ticking the two backups on Backups.aspx and pressing Compare without noise (a partial postback, as the
+        /// browser sends it) opens the compare window, which runs the comparison and shows its progress until the
+        /// tree comes; Compare Results then lists the deleted, changed and added user, and the changed user's new
+        /// description.
         /// </summary>
         [TestMethod]
         public void CompareWindowRunsTheCompareAndCompareResultsListsTheChanges()
         {
             WaitUntil(() => !facade.IsCompareLocked());
             web.Login("admin", "admin", out Uri landed);
+            string page = Expand("Backups.aspx", web.Get("Backups.aspx"), "adr.test(cmp" + tag + ")");
+            var fields = new Dictionary<string, string> { { P + "ScriptManager1", P + "UpdatePanel1|" + P + "compareButtonWithoutNoise" },
+                { "__ASYNCPOST", "true" }, { P + "compareButtonWithoutNoise.x", "5" }, { P + "compareButtonWithoutNoise.y", "5" } };
+            foreach (long id in new[] { left, right })
+                fields["ctl00_ContentPlaceHolder1_backupsTree_cs_" + RestoreTests.NodeOf(page, "Backup #" + id + " ")] = "on";
             string url = "BackupsCompare.aspx?CompareLeft=" + left + "&CompareRight=" + right + "&IsFiltered=0&backupType=1";
-            string page = web.Get(url);
+            StringAssert.Contains(web.Post("Backups.aspx", page, fields, out landed), "window.open('" + url + "'");
+            page = web.Get(url);
             StringAssert.Contains(page, "Compare is in Progress");
             WaitUntil(() => !facade.IsCompareLocked());
             page = web.Post(url, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "BackupTimer" }, { "__EVENTARGUMENT", "" } }, out landed);
@@ -140,11 +149,7 @@ namespace ADRecovery.Tests.Compare
         string Expand(string url, string page, params string[] texts)
         {
             foreach (string text in texts)
-            {
-                Match m = Regex.Match(page, "id=\"ctl00_ContentPlaceHolder1_backupsTree_([\\d_]+)_txt\"[^>]*href=\"[^\"]*\"[^>]*>" + Regex.Escape(text));
-                Assert.IsTrue(m.Success, "node " + text);
-                page = web.Post(url, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "backupsTree" }, { "__EVENTARGUMENT", "ec|" + m.Groups[1].Value } }, out Uri landed);
-            }
+                page = web.Post(url, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "backupsTree" }, { "__EVENTARGUMENT", "ec|" + RestoreTests.NodeOf(page, text) } }, out Uri landed);
             return page;
         }
 

@@ -242,7 +242,7 @@ namespace ADRecovery.Tests.Restore
         /// <summary>
         /// The tree path (as in "3_0_1") of the first node whose text starts with text.
         /// </summary>
-        static string NodeOf(string page, string text)
+        internal static string NodeOf(string page, string text)
         {
             Match m = Regex.Match(page, "id=\"ctl00_ContentPlaceHolder1_backupsTree_([\\d_]+)_txt\"[^>]*href=\"[^\"]*\"[^>]*>" + Regex.Escape(text));
             Assert.IsTrue(m.Success, "node " + text);

@@ -38,7 +38,7 @@ namespace ADRecovery.Tests.Tombstones
             facade.ConfigPassword("Undel.Pw1x");
             description = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
             branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
-            foreach (string job in new[] { "latest", "attributes", "asis", "noparent" })
+            foreach (string job in new[] { "latest", "attributes", "asis", "noparent", "chosen" })
             {
                 DirectoryEntry user = Samba.Create("user", "adr-u-");
                 user.Properties["description"].Value = "kept in backup " + job;
@@ -79,6 +79,17 @@ namespace ADRecovery.Tests.Tombstones
         }
 
         /// <summary>
+        /// Expands the domain, the deleted user's node under it and, below that, this class's backup.
+        /// </summary>
+        string ExpandBackup(string[] user)
+        {
+            string page = ExpandDomain();
+            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
+            page = Expand(page, node);
+            return Expand(page, Regex.Match(page, "ec\\|(" + node + "_\\d+)&#39;\\)\"><img alt=\"Expand " + Regex.Escape(backup.ToDisplayString()) + "\"").Groups[1].Value);
+        }
+
+        /// <summary>
         /// The tree path (as in "_cs_0_3") of the node whose text follows its checkbox.
         /// </summary>
         static string NodeOf(string page, string text)
@@ -112,14 +123,35 @@ namespace ADRecovery.Tests.Tombstones
         public void BackupOfDeletedUserShowsItsAttributes()
         {
             string[] user = Delete("attributes");
-            string page = ExpandDomain();
-            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
-            page = Expand(page, node);
-            string backupNode = Regex.Match(page, "ec\\|(" + node + "_\\d+)&#39;\\)\"><img alt=\"Expand " + Regex.Escape(backup.ToDisplayString()) + "\"").Groups[1].Value;
-            page = Expand(page, backupNode);
+            string page = ExpandBackup(user);
 
             Assert.AreNotEqual("", NodeOf(page, user[0]));
             StringAssert.Contains(page, "description = `kept in backup attributes`");
+        }
+
+        /// <summary>
+        /// A user whose description changed after the backup and was backed up again, then deleted, comes back
+        /// with the older description when that backup's description is ticked under its tombstone.
+        /// </summary>
+        [TestMethod]
+        public void UndeleteWithAnOlderBackupsAttributeTickedPutsItBack()
+        {
+            DirectoryEntry changed = Samba.Entry((string)users["chosen"].Properties["distinguishedName"].Value);
+            changed.Properties["description"].Value = "changed after backup";
+            changed.CommitChanges();
+            BackupTests.BackUp(branchId);
+            string[] user = Delete("chosen");
+            string page = ExpandBackup(user);
+
+            page = web.Post("Default.aspx", page, new Dictionary<string, string> {
+                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + NodeOf(page, "description = `kept in backup chosen` "), "on" },
+                { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } }, out Uri landed);
+
+            StringAssert.Contains(page, "The objects were undeleted successfully");
+            for (int i = 0; i < 60 && (facade.IsRestoreLocked() || Samba.Entry(user[0]).Properties["description"].Value as string == "changed after backup"); i++) Thread.Sleep(1000);
+            DirectoryEntry back = Samba.Entry(user[0]);
+            Assert.AreEqual(user[1], back.Guid.ToString());
+            Assert.AreEqual("kept in backup chosen", back.Properties["description"].Value);
         }
 
         /// <summary>

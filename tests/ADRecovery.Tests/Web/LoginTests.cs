@@ -72,10 +72,11 @@ namespace ADRecovery.Tests.Web
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 if (!fields.ContainsKey(m.Groups[1].Value)) fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             foreach (var f in fields) body.Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value)).Append('&');
-            return Send(path, body.ToString(), out landed);
+            return Send(path, body.ToString(), out landed, fields.ContainsKey("__ASYNCPOST"));
         }
 
-        string Send(string path, string body, out Uri landed)
+        // a partial postback (__ASYNCPOST) carries the header the browser's script adds to it
+        string Send(string path, string body, out Uri landed, bool partial = false)
         {
             var request = (HttpWebRequest)WebRequest.Create(Site + path);
             request.CookieContainer = jar;
@@ -84,6 +85,7 @@ namespace ADRecovery.Tests.Web
             {
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
+                if (partial) request.Headers["X-MicrosoftAjax"] = "Delta=true";
                 byte[] data = Encoding.ASCII.GetBytes(body);
                 using (Stream s = request.GetRequestStream()) s.Write(data, 0, data.Length);
             }
