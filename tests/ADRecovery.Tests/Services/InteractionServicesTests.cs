@@ -3,6 +3,7 @@ using System.DirectoryServices;
 using System.Linq;
 using System.Net;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using ADInteractionFacade;
 using ADInteractionFacade.Model;
@@ -16,7 +17,8 @@ namespace ADRecovery.Tests.Services
 {
     /// <summary>
     /// The SOAP web service (InteractionWedService.asmx) and the WCF service (InteractionService.svc,
-    /// basicHttpBinding) on the running site, called without a login as programs call them, against the Samba DC.
+    /// basicHttpBinding) on the running site, called with the forms cookie of a login on UserLogin.aspx, against the
+    /// Samba DC.
     /// </summary>
     [TestClass]
     public class InteractionServicesTests
@@ -32,12 +34,24 @@ namespace ADRecovery.Tests.Services
         }
 
         /// <summary>
-        /// Posts a SOAP 1.1 envelope calling the .asmx operation and returns the answer.
+        /// The forms cookie of a login as admin on UserLogin.aspx.
         /// </summary>
-        internal static string Soap(string operation, string arguments)
+        static string LoginCookie()
+        {
+            LoginTests web = new LoginTests();
+            web.Login("admin", "admin", out Uri landed);
+            return web.jar.GetCookieHeader(new Uri(LoginTests.Site));
+        }
+
+        /// <summary>
+        /// Posts a SOAP 1.1 envelope calling the .asmx operation, with the cookie of a login unless told otherwise,
+        /// and returns the answer.
+        /// </summary>
+        internal static string Soap(string operation, string arguments, bool login = true)
         {
             using (WebClient client = new WebClient())
             {
+                if (login) client.Headers[HttpRequestHeader.Cookie] = LoginCookie();
                 client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
                 client.Headers["SOAPAction"] = "\"http://tempuri.org/" + operation + "\"";
                 return client.UploadString(LoginTests.Site + "InteractionWedService.asmx", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
@@ -79,6 +93,8 @@ namespace ADRecovery.Tests.Services
             BackupTests.WaitUntilUnlocked();
             long last = LastBackupId();
 
+            // without a login the call is sent to the login page
+            StringAssert.Contains(Soap("BackUpDomain", "<domainID>" + account.BranchId + "</domainID>", false), "action=\"UserLogin.aspx?ReturnUrl=%2fInteractionWedService.asmx\"");
             StringAssert.Contains(Soap("BackUpDomain", "<domainID>" + account.BranchId + "</domainID>"), "<BackUpDomainResult />");
 
             Assert.IsTrue(BackupAfter(last).IsComplete);
@@ -91,7 +107,14 @@ namespace ADRecovery.Tests.Services
             long last = LastBackupId();
             ChannelFactory<IInteractionService> factory = new ChannelFactory<IInteractionService>(new BasicHttpBinding(), LoginTests.Site + "InteractionService.svc");
 
-            Assert.AreEqual("", factory.CreateChannel().BackUpDomain(account.BranchId));
+            IInteractionService channel = factory.CreateChannel();
+            using (new OperationContextScope((IContextChannel)channel))
+            {
+                HttpRequestMessageProperty request = new HttpRequestMessageProperty();
+                request.Headers[HttpRequestHeader.Cookie] = LoginCookie();
+                OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = request;
+                Assert.AreEqual("", channel.BackUpDomain(account.BranchId));
+            }
 
             Assert.IsTrue(BackupAfter(last).IsComplete);
             factory.Close();
