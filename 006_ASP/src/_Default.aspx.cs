@@ -406,9 +406,9 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     private Boolean processCheckNodes(System.Web.UI.WebControls.TreeNodeCollection nodes, Boolean childChecked, out Boolean restoreLastestBackup)
     {
         Boolean restored = false;
-        // Starts true and is only cleared when some backup or attribute under this collection is
-        // checked, which means a chosen backup or attribute is restored rather than the latest
-        // backup. A collection with no nodes leaves it true.
+        // Starts true and is only cleared when some backup, backup entry or attribute under this
+        // collection is checked, which means a chosen backup's entry or attribute is restored
+        // rather than the latest backup. A collection with no nodes leaves it true.
         restoreLastestBackup = true;
         
         for (Int32 i = 0; i < nodes.Count; i++)

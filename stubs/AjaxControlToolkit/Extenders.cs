@@ -12,7 +12,6 @@ namespace AjaxControlToolkit
 		private bool enabled = true;
 
 		public string TargetControlID { get; set; }
-		public string BehaviorID { get; set; }
 		public bool Enabled { get { return enabled; } set { enabled = value; } }
 
 		// The client id of a control named by its server ID, searched from this naming container outwards.
@@ -61,7 +60,6 @@ namespace AjaxControlToolkit
 		private bool shown;
 
 		public string PopupControlID { get; set; }
-		public string BackgroundCssClass { get; set; }
 
 		public void Show() { shown = true; }
 		public void Hide() { shown = false; }
@@ -76,7 +74,7 @@ namespace AjaxControlToolkit
 				"   p.style.position = 'fixed'; p.style.left = '50%'; p.style.top = '40%'; p.style.transform = 'translate(-50%,-50%)'; p.style.zIndex = 9001; p.style.display = 'block'; }," +
 				"  hide: function () { p.style.display = 'none'; var bg = actk.el(b); if (bg) bg.parentNode.removeChild(bg); } };" +
 				" if (t) t.addEventListener('click', function () { o.show(); });" +
-				" actk.register(" + Js(BehaviorID ?? ClientID) + ", o);" +
+				" actk.register(" + Js(ClientID) + ", o);" +
 				(shown ? " o.show();" : " o.hide();") + " })();";
 		}
 	}

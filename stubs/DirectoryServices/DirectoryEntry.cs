@@ -19,10 +19,8 @@ namespace System.DirectoryServices
 
 	public class DirectoryServicesCOMException : COMException
 	{
-		public DirectoryServicesCOMException(string message, int hresult, int extendedError, string extendedMessage)
-			: base(message, hresult) { ExtendedError = extendedError; ExtendedErrorMessage = extendedMessage; }
-		public int ExtendedError { get; private set; }
-		public string ExtendedErrorMessage { get; private set; }
+		public DirectoryServicesCOMException(string message, int hresult)
+			: base(message, hresult) { }
 	}
 
 	public class DirectoryEntry : IDisposable
@@ -121,8 +119,6 @@ namespace System.DirectoryServices
 		}
 
 		public Guid Guid { get { return new Guid((byte[])Properties["objectGUID"].Value); } }
-
-		public string NativeGuid { get { return BitConverter.ToString((byte[])Properties["objectGUID"].Value).Replace("-", "").ToLowerInvariant(); } }
 
 		public DirectoryEntry Parent
 		{
@@ -235,13 +231,11 @@ namespace System.DirectoryServices
 
 		public DirectoryEntry Add(string name, string schemaClassName) { return parent.NewChild(name, schemaClassName); }
 
-		public DirectoryEntry Find(string name) { return Find(name, null); }
-
 		public DirectoryEntry Find(string name, string schemaClassName)
 		{
 			DirectoryEntry e = new DirectoryEntry(LdapSession.BuildPath(parent.Server, name + "," + parent.DN), parent.Username, parent.Password, parent.AuthenticationType);
 			if (schemaClassName != null && !e.SchemaClassName.Equals(schemaClassName, StringComparison.OrdinalIgnoreCase))
-				throw new DirectoryServicesCOMException("There is no such object on the server.", unchecked((int)0x80072030), 32, null);
+				throw new DirectoryServicesCOMException("There is no such object on the server.", unchecked((int)0x80072030));
 			return e;
 		}
 
@@ -260,7 +254,7 @@ namespace System.DirectoryServices
 		}
 	}
 
-	public class PropertyCollection : IEnumerable
+	public class PropertyCollection
 	{
 		readonly DirectoryEntry entry;
 		readonly Dictionary<string, PropertyValueCollection> map = new Dictionary<string, PropertyValueCollection>(StringComparer.OrdinalIgnoreCase);
@@ -293,12 +287,9 @@ namespace System.DirectoryServices
 			if (!map.ContainsKey(propertyName)) entry.LoadImplicit(this);
 			return map.TryGetValue(propertyName, out c) && c.Count > 0;
 		}
-		public int Count { get { return map.Count; } }
 
 		/// <summary>A snapshot, so that values may be set while the names are enumerated.</summary>
 		public ICollection PropertyNames { get { List<string> l = new List<string>(); foreach (PropertyValueCollection c in map.Values) if (c.Count > 0) l.Add(c.PropertyName); return l; } }
-		public ICollection Values { get { return new List<PropertyValueCollection>(map.Values); } }
-		public IEnumerator GetEnumerator() { return Values.GetEnumerator(); }
 	}
 
 	/// <summary>Values of one property; remembers whether a commit must replace them or only add.</summary>
@@ -328,9 +319,7 @@ namespace System.DirectoryServices
 		public object this[int index] { get { return InnerList[index]; } set { List[index] = value; } }
 		public int Add(object value) { return List.Add(value); }
 		public void AddRange(object[] value) { foreach (object v in value) Add(v); }
-		public void Remove(object value) { List.Remove(value); }
 		public bool Contains(object value) { return InnerList.Contains(value); }
-		public int IndexOf(object value) { return InnerList.IndexOf(value); }
 
 		protected override void OnInsertComplete(int index, object value) { Added.Add(value); }
 		protected override void OnSetComplete(int index, object oldValue, object newValue) { Replaced = true; }

@@ -17,8 +17,6 @@ namespace System.DirectoryServices
 
 	public class DirectorySearcher : IDisposable
 	{
-		public DirectorySearcher() : this(null, null) { }
-		public DirectorySearcher(string filter) : this(null, filter) { }
 		public DirectorySearcher(DirectoryEntry searchRoot) : this(searchRoot, null) { }
 		public DirectorySearcher(DirectoryEntry searchRoot, string filter)
 		{
@@ -94,14 +92,11 @@ namespace System.DirectoryServices
 		}
 
 		public ICollection PropertyNames { get { return Dictionary.Keys; } }
-		public ICollection Values { get { return Dictionary.Values; } }
-		public bool Contains(string propertyName) { return Dictionary.Contains(propertyName.ToLowerInvariant()); }
 	}
 
 	public class ResultPropertyValueCollection : ReadOnlyCollectionBase
 	{
 		internal ResultPropertyValueCollection(object[] values) { InnerList.AddRange(values); }
 		public object this[int index] { get { return InnerList[index]; } }
-		public bool Contains(object value) { return InnerList.Contains(value); }
 	}
 }

@@ -105,7 +105,7 @@ namespace System.DirectoryServices
 				case LdapException.CONNECT_ERROR: msg = "The server is not operational."; hr = unchecked((int)0x8007203A); break;
 				default: msg = e.LdapErrorMessage ?? e.Message; hr = unchecked((int)0x80072000) + e.ResultCode; break;
 			}
-			return new DirectoryServicesCOMException(msg, hr, e.ResultCode, e.LdapErrorMessage);
+			return new DirectoryServicesCOMException(msg, hr);
 		}
 
 		// ---------------- schema and values ----------------
@@ -230,7 +230,7 @@ namespace System.DirectoryServices
 		public LdapEntry Read(string dn, string[] attrs)
 		{
 			List<LdapEntry> r = Search(dn, 0, "(objectClass=*)", attrs, 0, 0, false, 0);
-			if (r.Count == 0) throw new DirectoryServicesCOMException("There is no such object on the server.", unchecked((int)0x80072030), 32, null);
+			if (r.Count == 0) throw new DirectoryServicesCOMException("There is no such object on the server.", unchecked((int)0x80072030));
 			return r[0];
 		}
 

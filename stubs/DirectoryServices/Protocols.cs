@@ -21,15 +21,13 @@ namespace System.DirectoryServices.Protocols
 
 	public class DirectoryControl
 	{
-		public DirectoryControl(string type, byte[] value, bool isCritical, bool serverSide) { Type = type; Value = value; IsCritical = isCritical; }
+		public DirectoryControl(string type, bool serverSide) { Type = type; }
 		public string Type { get; private set; }
-		public bool IsCritical { get; set; }
-		internal byte[] Value;
 	}
 
 	public class ShowDeletedControl : DirectoryControl
 	{
-		public ShowDeletedControl() : base(LdapSession.ShowDeletedOid, null, true, true) { }
+		public ShowDeletedControl() : base(LdapSession.ShowDeletedOid, true) { }
 	}
 
 	public class DirectoryControlCollection : CollectionBase
@@ -85,10 +83,9 @@ namespace System.DirectoryServices.Protocols
 		public bool Sealing { get; set; }
 	}
 
-	public abstract class DirectoryConnection : IDisposable
+	public abstract class DirectoryConnection
 	{
 		public abstract DirectoryResponse SendRequest(DirectoryRequest request);
-		public virtual void Dispose() { }
 	}
 
 	public class LdapConnection : DirectoryConnection

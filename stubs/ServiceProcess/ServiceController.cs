@@ -17,22 +17,15 @@ namespace System.ServiceProcess
 		Paused = 7,
 	}
 
-	public class ServiceController : IDisposable
+	public class ServiceController
 	{
-		private readonly string serviceName;
 		private readonly string lockFile;
 
 		public ServiceController(string name)
 		{
-			serviceName = name;
 			lockFile = ConfigurationManager.AppSettings["ServiceLock." + name];
 			if (String.IsNullOrEmpty(lockFile))
 				throw new InvalidOperationException("Service " + name + " was not found on computer '.'.");
-		}
-
-		public string ServiceName
-		{
-			get { return serviceName; }
 		}
 
 		public ServiceControllerStatus Status
@@ -62,10 +55,6 @@ namespace System.ServiceProcess
 					return ServiceControllerStatus.Stopped;
 				}
 			}
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 }

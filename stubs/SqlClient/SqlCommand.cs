@@ -11,8 +11,6 @@ namespace System.Data.SqlClient
 	{
 		public SqlCommand() { }
 
-		public SqlCommand(string cmdText) { CommandText = cmdText; }
-
 		public SqlCommand(string cmdText, SqlConnection connection)
 		{
 			CommandText = cmdText;

@@ -4,7 +4,7 @@ using MySqlConnector;
 
 namespace System.Data.SqlClient
 {
-	public sealed class SqlDataReader : IDisposable
+	public sealed class SqlDataReader
 	{
 		private readonly MySqlDataReader inner;
 
@@ -13,7 +13,6 @@ namespace System.Data.SqlClient
 		public bool HasRows { get { return inner.HasRows; } }
 		public bool IsClosed { get { return inner.IsClosed; } }
 		public object this[string name] { get { return inner[name]; } }
-		public object this[int i] { get { return inner[i]; } }
 
 		public bool Read()
 		{
@@ -28,6 +27,5 @@ namespace System.Data.SqlClient
 		}
 
 		public void Close() { inner.Close(); }
-		public void Dispose() { inner.Dispose(); }
 	}
 }

@@ -31,7 +31,6 @@ namespace ADInteractionFacade.Workers
 			Canceled = Canceleld,
 			CANCELED = Canceleld,
 			Stopped = Canceleld,
-			Cancelling = Stopping,
 			STOPPING = Stopping,
 			WORKING_STARTED = Pending,
 		}

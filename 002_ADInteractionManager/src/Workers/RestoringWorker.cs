@@ -88,15 +88,15 @@ namespace ADInteractionManager.Workers
 
 
 
-		/// <summary>
-		/// Failures are logged and swallowed. The caller cannot tell whether the write was queued,
-		/// so its own CommitChanges may commit partial state.
-		/// </summary>
 		private static TSUSEREXLib.IADsTSUserEx TerminalUser(DirectoryEntry entry)
 		{
 			return (TSUSEREXLib.IADsTSUserEx)entry.NativeObject;
 		}
 
+		/// <summary>
+		/// Failures are logged and swallowed. The caller cannot tell whether the write was queued,
+		/// so its own CommitChanges may commit partial state.
+		/// </summary>
 		private static void SetAttribute(DirectoryEntry entry, string attributeName, int idx, object val)
 		{
 			try
@@ -594,8 +594,8 @@ namespace ADInteractionManager.Workers
 
 					IncludeRestoreItemParentsByBackupId(backupId);
 					StartEntryRestore(backupId, isRestoreAll);
-					// Restore work tables are emptied only on success. After a failure they stay
-					// for inspection or a retry.
+					// Restore work tables are emptied only when the restore ends without an error,
+					// stopped or not. After a failure they stay for inspection or a retry.
 					DAOFactory.LazyInstance.RestoreItemAttributeDao.DeleteAll();
 					DAOFactory.LazyInstance.RestoreItemDao.DeleteAll();
 					state.Status = canceled ? WorkerState.WorkerStatus.CANCELED : WorkerState.WorkerStatus.READY;

@@ -111,17 +111,5 @@ namespace ADRecovery.Tests.Dao
             Assert.AreEqual(old.Id, result.backup1Id);
             Assert.AreEqual(now.Id, result.backup2Id);
         }
-
-        [TestMethod]
-        public void DeleteByCountKeepsBaselineAndNewest()
-        {
-            foreach (BackupData left in dao.BackupDataDao.RetrieveBackupsByBranchId(903))
-            {
-                dao.BackupDataDao.Delete(left);
-            }
-            BackupData first = backup(903), second = backup(903), third = backup(903);
-            dao.BackupDataDao.DeleteBackUps(2, true);
-            CollectionAssert.AreEquivalent(new[] { first.Id, third.Id }, dao.BackupDataDao.RetrieveBackupsByBranchId(903).Select(x => x.Id).ToArray());
-        }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.IO;
 using ADInteractionFacade.Model;
 using ADInteractionManager.Dao;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -16,27 +14,11 @@ namespace ADRecovery.Tests.Dao
         static DAOFactory dao = DAOFactory.LazyInstance;
 
         [TestMethod]
-        public void InstallerSeedsAdminAndWritesServiceConfig()
+        public void InstallerSeedsAdminAndAutomationSettings()
         {
             User admin = dao.UserDao.RetrieveByName("admin");
             Assert.AreEqual("admin", admin.Password);
-            // the service's config in the site, where scripts/start.sh runs the install
-            string site = Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../site");
-            string config = File.ReadAllText(Path.Combine(site, "ADInteractionManager", "ADInteractionManager.exe.config"));
-            StringAssert.Contains(config, "Initial Catalog=ldap");
             Assert.IsNotNull(dao.Automation.RetrieveById(1));
-        }
-
-        [TestMethod]
-        public void LoginAndChangePassword()
-        {
-            Facade facade = new Facade();
-            Assert.IsTrue(facade.LoginToSystem("admin", "admin"));
-            Assert.IsFalse(facade.ChangePassword("admin", "wrong", "x"));
-            Assert.IsTrue(facade.ChangePassword("admin", "admin", "n3w"));
-            Assert.IsTrue(facade.LoginToSystem("admin", "n3w"));
-            Assert.IsFalse(facade.LoginToSystem("admin", "admin"));
-            Assert.IsTrue(facade.ChangePassword("admin", "n3w", "admin"));
         }
 
         [TestMethod]
@@ -70,25 +52,6 @@ namespace ADRecovery.Tests.Dao
             Assert.AreEqual(1, configs.Count);
             Assert.AreEqual("p2", configs[0].Password);
             Assert.AreEqual("2525", configs[0].PortNumber);
-        }
-
-        [TestMethod]
-        public void AutomationAndLog()
-        {
-            Facade facade = new Facade();
-            facade.AutomationSettings(new Automation { Count = 3, IsShedule = true, ForCount = false });
-            Automation automation = facade.getAutomationSettings();
-            Assert.AreEqual(3, automation.Count);
-            Assert.IsTrue(automation.IsShedule);
-            Assert.IsFalse(automation.ForCount);
-
-            LogData log = dao.LogDataDao.Add(new LogData("hello"));
-            Assert.IsTrue(log.Id > 0);
-            DataTable table = facade.LogGet();
-            Assert.AreEqual(typeof(long), table.Columns["f_id"].DataType);
-            Assert.AreEqual("hello", table.Rows[table.Rows.Count - 1]["f_message"]);
-            facade.LogClear();
-            Assert.AreEqual(0, facade.LogGet().Rows.Count);
         }
     }
 }

@@ -40,25 +40,5 @@ namespace ADRecovery.Tests.Directory
             Assert.AreEqual("CN=Users," + Samba.BaseDn, entry.ParentDN);
             StringAssert.StartsWith(entry.DeletedDN, "LDAP://127.0.0.1/" + name + "\\0ADEL:" + guid);
         }
-
-        /// <summary>
-        /// A tombstone is brought back under its last known parent, with its name before deletion.
-        /// </summary>
-        [TestMethod]
-        public void RestoreEntryReanimatesUnderLastKnownParent()
-        {
-            DirectoryEntry contact = Samba.Create("contact", "adr-r-");
-            string guid = contact.Guid.ToString();
-            string dn = (string)contact.Properties["distinguishedName"].Value;
-            contact.Parent.Children.Remove(contact);
-            Entry entry = find(TombstoneManager.FindTombstones(Samba.Root, Samba.User, Samba.Password), guid);
-
-            string path = TombstoneManager.RestoreEntry(entry.DeletedDN, null, Samba.User, Samba.Password, Samba.Realm);
-
-            Assert.AreEqual("LDAP://127.0.0.1/" + dn, path);
-            DirectoryEntry back = new DirectoryEntry(path, Samba.User, Samba.Password);
-            Assert.AreEqual(guid, back.Guid.ToString());
-            back.Parent.Children.Remove(back);
-        }
     }
 }

@@ -52,7 +52,7 @@ namespace ADRecovery.Tests.Web
         [TestMethod]
         public void ExportedBackupIsDownloadedAndImportedAsABackupWithTheSameContent()
         {
-            BackupData source = BackUp();
+            BackupData source = BackupTests.BackUp(account.BranchId);
             string page = Wait(Press(Select(), source.Id, "buttonExportBackup"), source.Id);
             byte[] file = Download(page, source.Id, out string name);
             Assert.AreEqual(FileName(source), name);
@@ -107,7 +107,7 @@ namespace ADRecovery.Tests.Web
             try
             {
                 SaveSettings(folder, true);
-                string file = Path.Combine(folder, FileName(BackUp()));
+                string file = Path.Combine(folder, FileName(BackupTests.BackUp(account.BranchId)));
                 for (int i = 0; i < 120 && !(File.Exists(file) && facade.DownloadStatus == 0); i++) Thread.Sleep(1000);
                 Assert.IsTrue(File.Exists(file));
             }
@@ -123,19 +123,6 @@ namespace ADRecovery.Tests.Web
             var fields = new Dictionary<string, string> { { P + "txtServer", folder }, { P + "txtUserName", "" }, { P + "txtPassword", "" }, { P + "btnOk.x", "2" }, { P + "btnOk.y", "2" } };
             if (shared) fields[P + "chkBackupDownload"] = "on";
             StringAssert.Contains(web.Post("frmBackupDownload.aspx", web.Get("frmBackupDownload.aspx"), fields, out _), "Saved Successfully.");
-        }
-
-        // backs the branch up through the facade and returns the backup once the worker is done
-        BackupData BackUp()
-        {
-            for (int i = 0; i < 10 && facade.BackupsGetByBranhId(account.BranchId).Count == 0; i++)
-            {
-                BackupTests.WaitUntilUnlocked();
-                facade.BackupBranch(account.BranchId);
-                Thread.Sleep(1000);
-                BackupTests.WaitUntilUnlocked();
-            }
-            return facade.BackupsGetByBranhId(account.BranchId).Single();
         }
 
         string FileName(BackupData backup)

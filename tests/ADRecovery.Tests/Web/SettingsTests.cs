@@ -40,6 +40,7 @@ namespace ADRecovery.Tests.Web
         [TestMethod]
         public void ChangedPasswordLogsInAndOldIsRefused()
         {
+            StringAssert.Contains(Submit("ChangePassword.aspx", "btnOk", "txtOldPwd", "wrong", "txtNewPwd", "Adm.2nd", "txtConfirmPwd", "Adm.2nd"), "Error when changing the password");
             try
             {
                 string page = Submit("ChangePassword.aspx", "btnOk", "txtOldPwd", "admin", "txtNewPwd", "Adm.2nd", "txtConfirmPwd", "Adm.2nd");
@@ -124,6 +125,8 @@ namespace ADRecovery.Tests.Web
         [TestMethod]
         public void LogShowsLoggedMessageAndIsEmptyAfterClear()
         {
+            // the page opens at the oldest messages: start from an empty log
+            facade.LogClear();
             // a restore started and stopped: the restore worker logs that it was cancelled
             Assert.IsTrue(facade.RestoreBackupDoWork(-1, false));
             facade.RestoreStop();
