@@ -90,6 +90,16 @@ namespace ADRecovery.Tests.Tombstones
         }
 
         /// <summary>
+        /// Ticks the node and presses Restore.
+        /// </summary>
+        string Undelete(string page, string node)
+        {
+            return web.Post("Default.aspx", page, new Dictionary<string, string> {
+                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + node, "on" },
+                { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } }, out Uri landed);
+        }
+
+        /// <summary>
         /// The tree path (as in "_cs_0_3") of the node whose text follows its checkbox.
         /// </summary>
         static string NodeOf(string page, string text)
@@ -106,9 +116,7 @@ namespace ADRecovery.Tests.Tombstones
             string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
             Assert.AreNotEqual("", node, "the deleted user is listed with its name");
 
-            page = web.Post("Default.aspx", page, new Dictionary<string, string> {
-                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + node, "on" },
-                { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } }, out Uri landed);
+            page = Undelete(page, node);
 
             StringAssert.Contains(page, "The objects were undeleted successfully");
             DirectoryEntry back = Samba.Entry(user[0]);
@@ -143,9 +151,7 @@ namespace ADRecovery.Tests.Tombstones
             string[] user = Delete("chosen");
             string page = ExpandBackup(user);
 
-            page = web.Post("Default.aspx", page, new Dictionary<string, string> {
-                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + NodeOf(page, "description = `kept in backup chosen` "), "on" },
-                { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } }, out Uri landed);
+            page = Undelete(page, NodeOf(page, "description = `kept in backup chosen` "));
 
             StringAssert.Contains(page, "The objects were undeleted successfully");
             for (int i = 0; i < 60 && (facade.IsRestoreLocked() || Samba.Entry(user[0]).Properties["description"].Value as string == "changed after backup"); i++) Thread.Sleep(1000);

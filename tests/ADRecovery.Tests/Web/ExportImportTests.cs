@@ -176,19 +176,11 @@ namespace ADRecovery.Tests.Web
             return page;
         }
 
-        static Dictionary<string, string> Hidden(string page, Dictionary<string, string> fields)
-        {
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                if (!fields.ContainsKey(m.Groups[1].Value)) fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            return fields;
-        }
-
         // presses Download and returns the file and the name the site gives it
         byte[] Download(string page, long backupId, out string name)
         {
-            var body = new StringBuilder();
-            foreach (var f in Hidden(page, Fields(backupId, "btnDownload"))) body.Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value)).Append('&');
-            using (HttpWebResponse response = Send(Encoding.ASCII.GetBytes(body.ToString()), "application/x-www-form-urlencoded"))
+            string body = LoginTests.FormBody(LoginTests.Hidden(page, Fields(backupId, "btnDownload")));
+            using (HttpWebResponse response = Send(Encoding.ASCII.GetBytes(body), "application/x-www-form-urlencoded"))
             using (var data = new MemoryStream())
             {
                 name = Regex.Match(response.Headers["Content-Disposition"] ?? "", "filename=(.*)").Groups[1].Value;
@@ -200,7 +192,7 @@ namespace ADRecovery.Tests.Web
         // posts the form as multipart/form-data with the file in the page's file input
         string Upload(string page, long backupId, string name, byte[] file, string message)
         {
-            Dictionary<string, string> fields = Hidden(page, Fields(backupId, "buttonImportBackup"));
+            Dictionary<string, string> fields = LoginTests.Hidden(page, Fields(backupId, "buttonImportBackup"));
             string boundary = "----" + Guid.NewGuid().ToString("N");
             var body = new MemoryStream();
             Action<string> write = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };

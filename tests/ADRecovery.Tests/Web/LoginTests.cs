@@ -68,11 +68,23 @@ namespace ADRecovery.Tests.Web
         // posts the page's hidden fields (view state, event validation) back with the given fields
         internal string Post(string path, string page, Dictionary<string, string> fields, out Uri landed)
         {
-            var body = new StringBuilder();
+            return Send(path, FormBody(Hidden(page, fields)), out landed, fields.ContainsKey("__ASYNCPOST"));
+        }
+
+        // adds the page's hidden fields that the given fields do not set
+        internal static Dictionary<string, string> Hidden(string page, Dictionary<string, string> fields)
+        {
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 if (!fields.ContainsKey(m.Groups[1].Value)) fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            return fields;
+        }
+
+        // the fields as a form-urlencoded body
+        internal static string FormBody(Dictionary<string, string> fields)
+        {
+            var body = new StringBuilder();
             foreach (var f in fields) body.Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value)).Append('&');
-            return Send(path, body.ToString(), out landed, fields.ContainsKey("__ASYNCPOST"));
+            return body.ToString();
         }
 
         // a partial postback (__ASYNCPOST) carries the header the browser's script adds to it
