@@ -786,9 +786,9 @@ namespace ADInteractionManager
 
                         }
                         // The script text carries placeholder tokens; each batch has them swapped
-                        // for the configured login name and the Base64 form of the configured
-                        // password before execution.
-                        cmd.CommandText = sqlCommand.ToString().Replace("USERNAME", _msiParameter.LoginUserName).Replace("UEFTU1dPUkQ=", encryptString(_msiParameter.LoginPassword));
+                        // for the configured login name and the hash of the configured password
+                        // before execution.
+                        cmd.CommandText = sqlCommand.ToString().Replace("USERNAME", _msiParameter.LoginUserName).Replace("UEFTU1dPUkQ=", Security.Encrypt.hashString(_msiParameter.LoginPassword));
 
                         cmd.ExecuteNonQuery();
                     }

@@ -94,7 +94,6 @@ public partial class UserLogin : System.Web.UI.Page
             {
                 string storedPassword = UnprotectCookieValue(Convert.ToString(Request.Cookies["PASSWORD"].Value));
                 PwdTxt.Text = storedPassword;
-                PwdTxt.Attributes.Add("value", storedPassword);
             }
 
             if (IsExpired())

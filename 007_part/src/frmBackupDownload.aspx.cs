@@ -59,7 +59,7 @@ public partial class frmBackupDownload : System.Web.UI.Page
         try
         {
             byte[] encbuff = new byte[sData.Length];
-            encbuff = System.Text.Encoding.UTF8.GetBytes(sData);
+            encbuff = MachineKey.Protect(System.Text.Encoding.UTF8.GetBytes(sData), "ServerSettings.Password");
             sEncryptedData = Convert.ToBase64String(encbuff);
         }
         catch (Exception)

@@ -7,8 +7,8 @@ using System.Collections.Generic;
 namespace ADInteractionManager.Dao
 {
     /// <summary>
-    /// Data access for application users. Passwords are encrypted on write and decrypted on read,
-    /// so callers only ever handle plain text.
+    /// Data access for application users. Passwords are hashed on write and read back as the stored
+    /// hash, which Encrypt.verifyHash checks a password against.
     /// </summary>
     public class UserDAO : BaseDAO<User>
     {
@@ -96,8 +96,8 @@ namespace ADInteractionManager.Dao
             String sql;
             if (entity.Id > 0)
             {
-                // The update always rewrites the password, so the entity must hold the current
-                // plain password or it will be overwritten.
+                // The update always rewrites the password, so the entity must hold the new plain
+                // password: a hash loaded through FillEntity would be hashed again.
                 sql = "update " + TableName + " set f_username=@f_username,f_password=@f_password where f_user_id=@f_user_id";
             }
             else
@@ -112,9 +112,7 @@ namespace ADInteractionManager.Dao
                     myCommand.Parameters.AddWithValue("@f_user_id", entity.Id);
                 }
                 myCommand.Parameters.AddWithValue("@f_username", entity.Username);
-                // Every save encrypts the password again from plain text, so a password loaded
-                // through FillEntity can be saved back unchanged.
-                myCommand.Parameters.AddWithValue("@f_password", Encrypt.encryptString(entity.Password));
+                myCommand.Parameters.AddWithValue("@f_password", Encrypt.hashString(entity.Password));
 
                 myConnection.Open();
                 if (entity.Id == 0)
@@ -155,8 +153,7 @@ namespace ADInteractionManager.Dao
             User entity = new User();
             entity.Id = Convert.ToInt32(rdr["f_user_id"]);
             entity.Username = rdr["f_username"].ToString();
-            // Every stored password must decrypt; a value that fails makes the whole read fail.
-            entity.Password = Encrypt.decryptString(rdr["f_password"].ToString());
+            entity.Password = rdr["f_password"].ToString();
             return entity;
         }
     }

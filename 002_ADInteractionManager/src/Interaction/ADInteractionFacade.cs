@@ -66,8 +66,14 @@ namespace ADInteractionManager.Interaction
             try
             {
                 User user = DAOFactory.LazyInstance.UserDao.RetrieveByName(username);
-                if (user != null && user.Password == password)
+                if (user != null && Security.Encrypt.verifyHash(password, user.Password))
                 {
+                    if (!user.Password.StartsWith("PBKDF2:"))
+                    {
+                        // a password stored in its Base64 form before hashing is stored hashed from now on
+                        user.Password = password;
+                        DAOFactory.LazyInstance.UserDao.SaveOrUpdate(user);
+                    }
                     return true;
                 }
             }

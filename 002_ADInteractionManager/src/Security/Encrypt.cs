@@ -22,6 +22,34 @@ namespace ADInteractionManager.Security
             return result;
         }
 
+        /// <summary>Salted PBKDF2 hash of a login password, stored as "PBKDF2:salt:hash" (Base64 parts).</summary>
+        public static string hashString(string sData)
+        {
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(salt);
+            }
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(sData, salt, 10000))
+            {
+                return "PBKDF2:" + Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
+        /// <summary>Whether a password matches a stored hashString value, or the Base64 form stored before hashing.</summary>
+        public static bool verifyHash(string sData, string sHash)
+        {
+            string[] parts = sHash.Split(':');
+            if (parts.Length != 3)
+            {
+                return sHash == encryptString(sData);
+            }
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(sData, Convert.FromBase64String(parts[1]), 10000))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(32)) == parts[2];
+            }
+        }
+
         public static string decryptString(string sData)
         {
             System.Text.Decoder enc = (new System.Text.UTF8Encoding()).GetDecoder();

@@ -16,8 +16,10 @@ namespace ADRecovery.Tests.Dao
         [TestMethod]
         public void InstallerSeedsAdminAndAutomationSettings()
         {
-            User admin = dao.UserDao.RetrieveByName("admin");
-            Assert.AreEqual("admin", admin.Password);
+            Assert.IsTrue(new Facade().LoginToSystem("admin", "admin"));
+            Assert.IsFalse(new Facade().LoginToSystem("admin", "wrong"));
+            // kept as a salted hash, not in a form that gives the password back
+            StringAssert.StartsWith(dao.UserDao.RetrieveByName("admin").Password, "PBKDF2:");
             Assert.IsNotNull(dao.Automation.RetrieveById(1));
         }
 

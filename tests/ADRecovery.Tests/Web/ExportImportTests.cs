@@ -107,6 +107,10 @@ namespace ADRecovery.Tests.Web
             try
             {
                 SaveSettings(folder, true);
+                // the share's password is kept encrypted, neither plain nor in Base64
+                string settings = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(SettingsTests.Root, "site"), "Scripts/ServerSettings.XML"));
+                StringAssert.Contains(settings, "<Password>");
+                Assert.IsFalse(settings.Contains("Share.Pw1") || settings.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Share.Pw1"))));
                 string file = Path.Combine(folder, FileName(BackupTests.BackUp(account.BranchId)));
                 for (int i = 0; i < 120 && !(File.Exists(file) && facade.DownloadStatus == 0); i++) Thread.Sleep(1000);
                 Assert.IsTrue(File.Exists(file));
@@ -120,7 +124,7 @@ namespace ADRecovery.Tests.Web
 
         void SaveSettings(string folder, bool shared)
         {
-            var fields = new Dictionary<string, string> { { P + "txtServer", folder }, { P + "txtUserName", "" }, { P + "txtPassword", "" }, { P + "btnOk.x", "2" }, { P + "btnOk.y", "2" } };
+            var fields = new Dictionary<string, string> { { P + "txtServer", folder }, { P + "txtUserName", "" }, { P + "txtPassword", "Share.Pw1" }, { P + "btnOk.x", "2" }, { P + "btnOk.y", "2" } };
             if (shared) fields[P + "chkBackupDownload"] = "on";
             StringAssert.Contains(web.Post("frmBackupDownload.aspx", web.Get("frmBackupDownload.aspx"), fields, out _), "Saved Successfully.");
         }

@@ -55,6 +55,23 @@ namespace ADRecovery.Tests.Web
             StringAssert.EndsWith(landed.AbsolutePath, "/UserLogin.aspx");
         }
 
+        /// <summary>
+        /// The login page signs in again from the saved name and password cookies, and a failed try shows the page
+        /// without the saved password in it.
+        /// </summary>
+        [TestMethod]
+        public void SavedPasswordStaysOffThePage()
+        {
+            DomainsTests.TestDomain();
+            Login("admin", "admin", out Uri landed);
+            Get("UserLogin.aspx", out landed);
+            StringAssert.EndsWith(landed.AbsolutePath.ToLowerInvariant(), "/default.aspx");
+            jar.Add(new Uri(Site), new Cookie("USERNAME", "nobody"));
+            string page = Get("UserLogin.aspx", out landed);
+            StringAssert.Contains(page, "The username or password are incorrect");
+            StringAssert.DoesNotMatch(page, new Regex("value=\"admin\""));
+        }
+
         internal string Login(string user, string password, out Uri landed)
         {
             string form = Get("UserLogin.aspx", out landed);

@@ -21,7 +21,7 @@ namespace ADRecovery.Tests.Web
     public class SettingsTests
     {
         const string P = "ctl00$ContentPlaceHolder1$";
-        static readonly string Root = FindRoot();
+        internal static readonly string Root = FindRoot();
         LoginTests web = new LoginTests();
         IInteractionFacade facade = FacadeRemotingTests.Facade;
 
