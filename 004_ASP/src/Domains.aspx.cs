@@ -388,7 +388,7 @@ public partial class Domains
                 }
 
                 // validate the .bin file
-                if (fileBackupUpload.PostedFile.FileName.Contains(".bin"))
+                if (Path.GetExtension(fileBackupUpload.PostedFile.FileName) == ".bin")
                 {
                     if (fileBackupUpload.PostedFile.FileName.Contains(account.DomainController + "-"))
                     {

@@ -97,6 +97,17 @@ namespace ADRecovery.Tests.Web
         }
 
         /// <summary>
+        /// A file that only has ".bin" inside its name, before another extension, is not taken as a backup file.
+        /// </summary>
+        [TestMethod]
+        public void UploadOfAnotherFileTypeIsRefused()
+        {
+            BackupTests.WaitUntilUnlocked();
+            Upload(Select(), 0, "localhost-" + account.DomainName + ".bin.txt", new byte[] { 1 }, "Please select correct backup file.");
+            Assert.AreEqual(0, facade.BackupsGetByBranhId(account.BranchId).Count);
+        }
+
+        /// <summary>
         /// With a folder and "download to shared" saved on frmBackupDownload, the service writes each new backup's file there.
         /// </summary>
         [TestMethod]
