@@ -220,34 +220,39 @@ public partial class Schedules : System.Web.UI.Page
     }
     protected void deleteScheduleButton_Click(object sender, ImageClickEventArgs e)
     {
+        if (schedulesListBox.SelectedItem == null)
+            return;
         int num = Convert.ToInt32(schedulesListBox.SelectedItem.Value);
         bool flag = false;
+        int renumbered = 0;
         try
         {
             // The schedule file is rewritten through test.conf, which is opened for append on each
-            // write.
+            // write. It is made empty first, so that it exists even when no schedule is left.
+            File.WriteAllText(Application["SERVICES_PATH"] + "//test.conf", string.Empty);
             System.IO.StreamReader file = new System.IO.StreamReader(Application["SERVICES_PATH"] + "//replicationSchedule.conf");
             string line;
             string linetotest;
             while ((line = file.ReadLine()) != null)
             {
                 linetotest = line.Split('&')[0];
-                // A line is copied only when the line before it matched num. It is renumbered with
-                // num as two digits plus the text after its first two characters.
+                // Every line but the one that matches num is copied. Each line after the match is
+                // renumbered one down, as two digits plus the text after its first two characters,
+                // so the first of them takes num.
+                string writefile = line;
                 if (flag)
                 {
-                    string writefile = string.Format("{0} {1}", string.Format("{0:00}", num), line.Substring(2).ToString());
-                    StreamWriter str = new StreamWriter(Application["SERVICES_PATH"] + "//test.conf", true);
-                    str.WriteLine(writefile);
-                    str.Close();
+                    writefile = string.Format("{0:00}{1}", num + renumbered++, line.Substring(2).ToString());
                 }
                 // Ids may be stored with a leading zero, so "07" matches 7.
-                if ((linetotest.StartsWith("0") && Convert.ToInt32(linetotest.Substring(1)) == num) || (Convert.ToInt32(linetotest) == num))
+                else if ((linetotest.StartsWith("0") && Convert.ToInt32(linetotest.Substring(1)) == num) || (Convert.ToInt32(linetotest) == num))
                 {
                     flag = true;
+                    continue;
                 }
-                else
-                    flag = false;
+                StreamWriter str = new StreamWriter(Application["SERVICES_PATH"] + "//test.conf", true);
+                str.WriteLine(writefile);
+                str.Close();
             }
             // The reader must be closed before the file is deleted and replaced.
             file.Close();
