@@ -544,7 +544,9 @@ public class Backups : System.Web.UI.Page
                     backupId = inspector.BackupId.ToString();
                     nDomainNodes = nDomainNodes + 1;
                 }
-                if (nodeType == "Entry")
+                // A whole backup counts as its backup too, so it cannot be mixed with another
+                // backup's entries.
+                if (nodeType == "Backup" || nodeType == "Entry")
                 {
                     backupId = inspector.BackupId.ToString();
                     if (BackupForRestore == "")
@@ -1295,7 +1297,6 @@ public class Backups : System.Web.UI.Page
                     BackupTimer.Interval = 5000;
                     break;
                 case WorkerState.WorkerStatus.FINISHED:
-                case WorkerState.WorkerStatus.FINISHED_EXCEPTION:
                     msgLabel.Text = "Restore " + status.DomainName + " domain was successfull. Objects: " + status.ItemsCount
                       + " Time: " + status.GetWorkingTime(status.StopTime);
                     BackupTimer.Enabled = false;
@@ -1319,6 +1320,7 @@ public class Backups : System.Web.UI.Page
                     BackupTimer.Enabled = true;
                     BackupTimer.Interval = 5000;
                     break;
+                case WorkerState.WorkerStatus.FINISHED_EXCEPTION:
                 default:
                     msgLabel.ForeColor = System.Drawing.Color.Red;
                     msgLabel.Text = "Error of restoring domain. Please see the application.log for details";
@@ -1497,7 +1499,9 @@ public class Backups : System.Web.UI.Page
                     backupId = inspector.BackupId.ToString();
                     nDomainNodes = nDomainNodes + 1;
                 }
-                if (nodeType == "Entry")
+                // A whole backup counts as its backup too, so it cannot be mixed with another
+                // backup's entries.
+                if (nodeType == "Backup" || nodeType == "Entry")
                 {
                     backupId = inspector.BackupId.ToString();
                     if (BackupForRestore == "")

@@ -7,6 +7,7 @@ using System.Threading;
 using ADInteractionFacade;
 using ADInteractionFacade.Model;
 using ADInteractionFacade.Workers;
+using ADInteractionManager.Dao;
 using ADRecovery.Tests.Directory;
 using ADRecovery.Tests.Service;
 using ADRecovery.Tests.Web;
@@ -282,6 +283,30 @@ namespace ADRecovery.Tests.Restore
             Assert.AreEqual("siteDeleted in backup", Live("CN=siteDeleted").Properties["description"].Value);
             page = web.Post("Backups.aspx", page, new Dictionary<string, string> { { "__EVENTTARGET", P + "BackupTimer" }, { "__EVENTARGUMENT", "" } }, out landed);
             StringAssert.Contains(page, "domain was successfull. Objects: 2");
+        }
+
+        /// <summary>
+        /// A whole backup checked beside an entry of another backup is refused with the page's message, not
+        /// restored in part.
+        /// </summary>
+        [TestMethod]
+        public void WholeBackupWithAnotherBackupsEntryIsRefusedOnTheSite()
+        {
+            BackupData other = DAOFactory.LazyInstance.BackupDataDao.SaveOrUpdate(new BackupData { BranchId = backup.BranchId, Date = backup.Date.AddHours(-1), IsComplete = true });
+            try
+            {
+                string page = Open(Path());
+                page = web.Post("Backups.aspx", page, new Dictionary<string, string> {
+                    { "ctl00_ContentPlaceHolder1_backupsTree_cs_" + NodeOf(page, other.ToDisplayString()), "on" },
+                    { "ctl00_ContentPlaceHolder1_backupsTree_cs_" + NodeOf(page, "CN=site,"), "on" },
+                    { P + "restoreBtn.x", "5" }, { P + "restoreBtn.y", "5" } }, out Uri landed);
+                StringAssert.Contains(page, "Please select objects from single backup for restore");
+                Assert.IsFalse(facade.IsRestoreLocked());
+            }
+            finally
+            {
+                facade.BackupDeleteById(other.Id);
+            }
         }
 
         /// <summary>
