@@ -38,8 +38,9 @@ namespace ADInteractionFacade.ActiveDirectory
             MemoryStream mem = new MemoryStream(data);
             CryptoStream decStream = new CryptoStream(mem, DESalg.CreateDecryptor(), CryptoStreamMode.Read);
             
-            byte[] decBytes = new byte[(int)mem.Length];
-            decStream.Read(decBytes, 0, decBytes.Length);
+            MemoryStream dec = new MemoryStream();
+            decStream.CopyTo(dec);
+            byte[] decBytes = dec.ToArray();
             decStream.Close();
             return decBytes;
         }

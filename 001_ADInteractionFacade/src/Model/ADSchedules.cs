@@ -40,10 +40,12 @@ namespace ADInteractionFacade.Model
 			//calculate offset for all entries
 			foreach (ADScheduleEntry entry in this)
 			{
+				if (!entry.Enabled) continue;
+
 				long offset;
 				long hour = 36000000000;
 				long start = entry.StartTime.Date.Ticks;
-				long interval = hour * entry.RepeatIntervalHours * 1000;
+				long interval = hour * entry.RepeatIntervalHours * (entry.RepeatCount > 0 ? entry.RepeatCount : 1000);
 				long end = start + interval;
 
 				long delta = end - start;

@@ -18,7 +18,7 @@ namespace ADInteractionFacade.ModelNew
         }
         protected string getSqlString(string s)
         {
-            string NewValue = s;
+            string NewValue = s == null ? "" : s;
             NewValue = NewValue.Replace("'", "''");
             return NewValue;
         }

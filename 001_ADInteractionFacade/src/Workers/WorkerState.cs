@@ -93,7 +93,7 @@ namespace ADInteractionFacade.Workers
 		public string GetWorkingTime(DateTime datetime)
 		{
 			string s = (datetime - startTime).ToString();
-			int i = s.IndexOf('.');
+			int i = s.IndexOf('.', s.IndexOf(':'));
 			if (i > 0)
 			{
 				s = s.Remove(i);

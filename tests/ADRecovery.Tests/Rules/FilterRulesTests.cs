@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ADInteractionFacade.Model;
+using ADInteractionFacade.ModelNew;
 using ADInteractionManager.ActiveDirectory;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Attribute = ADInteractionFacade.Model.Attribute;
@@ -96,6 +97,15 @@ namespace ADRecovery.Tests.Rules
             Entry selected = filter.SelectMatched(gpo);
             Assert.AreEqual(0, selected.Attributes.Count);
             Assert.IsNull(filter.SelectMatched(entry("LDAP://dc/CN=Bob,DC=x", "user", false)));
+        }
+
+        [TestMethod]
+        public void SqlFiltersWithUnsetCriteriaAreEmpty()
+        {
+            Assert.IsTrue(new EntryFilter().IsEmpty());
+            Assert.IsTrue(new AttributeFilter().IsEmpty());
+            Assert.IsTrue(new AttributeValueFilter().IsEmpty());
+            Assert.AreEqual("f_dn LIKE 'CN=O''Hara%'", new EntryFilter(null, null, "CN=O'Hara%", null).SqlSelectionString());
         }
 
         [TestMethod]

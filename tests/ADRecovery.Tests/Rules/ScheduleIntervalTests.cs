@@ -35,5 +35,26 @@ namespace ADRecovery.Tests.Rules
             Assert.AreEqual(-1.0, new ADSchedules().GetIntervalMs(now));
             Assert.AreEqual(-1.0, new ADSchedules { schedule(now.AddHours(-1001), 1) }.GetIntervalMs(now));
         }
+
+        [TestMethod]
+        public void DisabledEntryIsNotScheduled()
+        {
+            DateTime now = new DateTime(2026, 1, 10, 12, 0, 0);
+            ADScheduleEntry off = schedule(now.AddHours(-1), 3);
+            off.Enabled = false;
+            Assert.AreEqual(-1.0, new ADSchedules { off }.GetIntervalMs(now));
+            Assert.AreEqual((23 * 3600 + 30) * 1000.0, new ADSchedules { schedule(now.AddHours(-1), 24), off }.GetIntervalMs(now));
+        }
+
+        [TestMethod]
+        public void RepeatCountEndsTheSchedule()
+        {
+            DateTime now = new DateTime(2026, 1, 10, 12, 0, 0);
+            ADScheduleEntry three = schedule(now.AddHours(-5), 1);
+            three.RepeatCount = 3;
+            Assert.AreEqual(-1.0, new ADSchedules { three }.GetIntervalMs(now));
+            three.StartTime.Date = now.AddMinutes(-90);
+            Assert.AreEqual((1800 + 30) * 1000.0, new ADSchedules { three }.GetIntervalMs(now));
+        }
     }
 }
