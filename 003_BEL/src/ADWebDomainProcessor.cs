@@ -74,7 +74,10 @@ public class ADWebDomainProcessor
         DirectoryEntry rootDE = new DirectoryEntry("LDAP://" + domainController + "/RootDSE", userName, password);
         string entryPath = string.Empty;
         // The result is a DN such as "DC=corp,DC=example,DC=com".
-        entryPath =   ADInteractionManager.ActiveDirectory.ADUtils.DefaultNamingContext(rootDE);
+        using (rootDE)
+        {
+            entryPath =   ADInteractionManager.ActiveDirectory.ADUtils.DefaultNamingContext(rootDE);
+        }
 
         string[] dn = entryPath.Split(',');
 

@@ -88,7 +88,7 @@ public class TreeNodeValueId
     len = 0;
     while ((m = r.Match(this.value, nextStart)).Length > 0)
     {
-      pos = nextStart;
+      pos = m.Index;
       len = m.Length;
       s = this.value.Substring(m.Index + idnameLen + 1, m.Length - idnameLen - 2);
       nextStart = m.Index + m.Length;
@@ -108,7 +108,7 @@ public class TreeNodeValueId
     int nextStart = 0;
     while ((m = r.Match(svalue, nextStart)).Length > 0)
     {
-      s = svalue.Substring(m.Index + 1, m.Length - 2);
+      s = System.Web.HttpUtility.HtmlDecode(svalue.Substring(m.Index + 1, m.Length - 2));
       result.Add(s);
 
       nextStart = m.Index + m.Length;
@@ -218,7 +218,7 @@ public class TreeNodeValueTombstoneEntry : TreeNodeValueId
 
   private static string toStringValue(string value)
   {
-    return "'"+value+"'";
+    return "'"+System.Web.HttpUtility.HtmlEncode(value)+"'";
   }
 
   public string GetGuid()

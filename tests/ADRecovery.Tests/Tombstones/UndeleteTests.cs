@@ -38,9 +38,9 @@ namespace ADRecovery.Tests.Tombstones
             facade.ConfigPassword("Undel.Pw1x");
             description = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
             branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
-            foreach (string job in new[] { "latest", "attributes", "asis", "noparent", "chosen" })
+            foreach (string job in new[] { "latest", "attributes", "asis", "noparent", "chosen", "apostrophe" })
             {
-                DirectoryEntry user = Samba.Create("user", "adr-u-");
+                DirectoryEntry user = Samba.Create("user", job == "apostrophe" ? "adr-u-o'" : "adr-u-");
                 user.Properties["description"].Value = "kept in backup " + job;
                 user.CommitChanges();
                 users[job] = user;
@@ -122,6 +122,25 @@ namespace ADRecovery.Tests.Tombstones
             DirectoryEntry back = Samba.Entry(user[0]);
             Assert.AreEqual(user[1], back.Guid.ToString());
             Assert.AreEqual("kept in backup latest", back.Properties["description"].Value);
+        }
+
+        /// <summary>
+        /// A user whose name holds an apostrophe is undeleted from the latest backup at its own DN.
+        /// </summary>
+        [TestMethod]
+        public void DeletedUserWithApostropheInNameIsUndeleted()
+        {
+            string[] user = Delete("apostrophe");
+            string page = ExpandDomain();
+            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
+            Assert.AreNotEqual("", node, "the deleted user is listed with its name");
+
+            page = Undelete(page, node);
+
+            StringAssert.Contains(page, "The objects were undeleted successfully");
+            DirectoryEntry back = Samba.Entry(user[0]);
+            Assert.AreEqual(user[1], back.Guid.ToString());
+            Assert.AreEqual("kept in backup apostrophe", back.Properties["description"].Value);
         }
 
         /// <summary>
