@@ -234,12 +234,12 @@ public partial class BackupDomains : System.Web.UI.Page
         {
             createBtn.Visible = false;
             // The stop button is hidden once the worker is already stopping, so it cannot be
-            // pressed twice.
-            stopBtn.Visible = state.Status != ADInteractionFacade.Workers.WorkerState.WorkerStatus.Stopping;
+            // pressed twice, and while no backup has run (an upload without backup state).
+            stopBtn.Visible = state != null && state.Status != ADInteractionFacade.Workers.WorkerState.WorkerStatus.Stopping;
 
             // These early returns skip the colour setting and the final lines that show msgLabel
             // and hide cancelBtn.
-            if (state.Status == ADInteractionFacade.Workers.WorkerState.WorkerStatus.None)
+            if (state != null && state.Status == ADInteractionFacade.Workers.WorkerState.WorkerStatus.None)
             {
                 msgLabel.Text = "Processing... Please wait and refresh page.";
                 return;
@@ -271,12 +271,12 @@ public partial class BackupDomains : System.Web.UI.Page
         }
         else
         {
-            // Any non-empty exception text sends the alert mail. This happens on every update()
-            // call while the text stays set, including each timer tick. The timer setting is not
-            // changed in this branch.
+            // Any non-empty exception text sends the alert mail and ends the polling, so a timer
+            // tick does not send it again.
             if (state.Exception != "")
             {
                 msgLabel.Text = state.Exception;
+                Timer.Enabled = false;
                     MailConfigs mailconfig = processor.SMTPGet();
                     MailConfig mailmsg = null;
                     if (mailconfig.Count != 0)

@@ -187,7 +187,7 @@ public partial class _Default : System.Web.UI.Page
 
             // The root node's Value is the upper-cased domain FQDN, which this case-insensitive
             // compare relies on. Every other node is looked up through DirectoryEntryByGUID using
-            // its Value.
+            // the GUID at the end of its tooltip.
             if (String.Compare(parentNode.Value, bkp.DomainFQDN.ToUpper(), true) == 0)
             {
                 //Root node. Get directory entry by its full path.
@@ -195,7 +195,9 @@ public partial class _Default : System.Web.UI.Page
             }
             else
             {
-                //Not a root note. Get Directory Entry by its GUID.
+                //Not a root note. Get Directory Entry by its GUID. A child node's Value holds its
+                //name, so the GUID is read from its tooltip, after the GUID label.
+                guid = parentNode.ToolTip.Substring(parentNode.ToolTip.LastIndexOf(clsConstants.label_GUID) + clsConstants.label_GUID.Length);
                 parentNodeEntry = bkp.DirectoryEntryByGUID(guid);
             }
             // Children are never enumerated for an entry whose schema class is "computer", so a
@@ -237,8 +239,8 @@ public partial class _Default : System.Web.UI.Page
                 //Assign properties to the node.
                 childNode.ToolTip = clsConstants.label_ADSPATH + childEntry.Path.ToString();
                 childNode.ToolTip += clsConstants.label_GUID + childEntry.Guid.ToString().ToUpper();
-                // For non-root nodes, Value holds the entry name, not a GUID. Only the boot images
-                // node stores its GUID in Value.
+                // For non-root nodes, Value holds the entry name, not a GUID; the GUID is read back
+                // from the tooltip. Only the boot images node stores its GUID in Value.
                 childNode.Value = childEntry.Name.ToString();
                 childNode.Text = HttpUtility.HtmlEncode(childEntry.Name.ToString());
 
@@ -340,7 +342,7 @@ public partial class _Default : System.Web.UI.Page
         // middle segment is "OU=OU1". The query is left empty when the last kept segment is
         // "Deleted Objects" or starts with "BCKUPKEY_". With a path of two or fewer segments, s1
         // stays empty and the query is "?displayname=".
-        query = ((s1 == "Deleted Objects") || (s1.StartsWith("BCKUPKEY_"))) ? "" : "?displayname=" + dname;
+        query = ((s1 == "Deleted Objects") || (s1.StartsWith("BCKUPKEY_"))) ? "" : "?displayname=" + HttpUtility.UrlEncode(dname);
         if (!String.IsNullOrEmpty(selectedValue))
         {  
             Response.Redirect("Backups.aspx"+query);
@@ -384,14 +386,14 @@ public partial class _Default : System.Web.UI.Page
                 // This follows the same segment rule as the selected-node handler. Here the query
                 // begins with "&" because it is appended after the type and RestoreObject
                 // parameters.
-                query = ((s1 == "Deleted Objects") || (s1.StartsWith("BCKUPKEY_"))) ? "" : "&displayname=" + dname;
+                query = ((s1 == "Deleted Objects") || (s1.StartsWith("BCKUPKEY_"))) ? "" : "&displayname=" + HttpUtility.UrlEncode(dname);
                 if (!String.IsNullOrEmpty(selectedValue))
                 {
 
                         // Response.Redirect ends the response by throwing ThreadAbortException.
                         // The catch below receives that exception, so msgLabel may be set even
                         // though the page is already leaving.
-                        Response.Redirect("restore.aspx?type=" + clsConstants.type +"&RestoreObject=" + selectedValue+query);
+                        Response.Redirect("restore.aspx?type=" + clsConstants.type +"&RestoreObject=" + HttpUtility.UrlEncode(selectedValue)+query);
 
 
 

@@ -49,8 +49,17 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 	/// </summary>
 	private static ADWebDomainProcessor Processor = new ADWebDomainProcessor();
     //FOR RESTORE OUTSIDE EVENTS ONLY
-    private static IList<Entry> _entries = null;
-    private static TreeNode _root = null;
+    // Kept per session, so another user's populate does not replace this user's entry list and root.
+    private IList<Entry> _entries
+    {
+        get { return Session["_Default._entries"] as IList<Entry>; }
+        set { Session["_Default._entries"] = value; }
+    }
+    private TreeNode _root
+    {
+        get { return Session["_Default._root"] as TreeNode; }
+        set { Session["_Default._root"] = value; }
+    }
     // Set when a backup's entry or attribute is queued, to be written after the undelete.
     private Boolean restoreQueued = false;
 
@@ -173,11 +182,17 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         // Top-level entries under a domain start their path at "0"; deeper entries extend the
         // parent's stored path with their own index. Example: the third child of an entry at "0\1"
         // gets "0\1\2". The path indexes into the cached entry list, so the order of children must
-        // match the order of entries.
+        // match the order of entries; the parent's backup nodes, added before its child entries,
+        // are not counted.
         if (parent.Value.Contains("<Y=") && newNode.Depth == 1)
            newNodePath = "0" + @"\" + (parent.ChildNodes.IndexOf(newNode)).ToString();
         else
-           newNodePath = GetParentTrail(parent.Value) + @"\" + Convert.ToInt32(parent.ChildNodes.IndexOf(newNode));
+        {
+           Int32 index = parent.ChildNodes.IndexOf(newNode);
+           foreach (System.Web.UI.WebControls.TreeNode sibling in parent.ChildNodes)
+              if (new TreeNodeInspector(sibling).Type == TreeNodeInspector.NodeType.Backup) index--;
+           newNodePath = GetParentTrail(parent.Value) + @"\" + index;
+        }
 
         newNode.Value = newNode.Value + "<Path:" + newNodePath + ">";
        
@@ -194,9 +209,9 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     {
 
         Int32 i;
-        // Children of the domain node are compared by text with the last-populated domain root; a
-        // domain whose display text equals another's would be treated as the root.
-        if (parent.Text == _root.Text)
+        // Children of the domain node are compared by text with the domain root this session
+        // populated last; a domain whose display text equals another's would be treated as the root.
+        if (_root != null && parent.Text == _root.Text)
         {
             i = 0;
             foreach (Entry entry in entries)
@@ -296,9 +311,8 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                 case TreeNodeInspector.NodeType.EntryTombstone:
                     ADWebDomainAccount account = Processor.DomainAccountGetByDomainId(nodeInspector.DomainId);
                     domain = account.DomainName;
-                    // The entry list and root are static and shared by all users and requests, and
-                    // are replaced on every populate. Later path lookups in restore use whichever
-                    // domain was populated last.
+                    // The entry list and root are kept per session and replaced on every populate.
+                    // Later path lookups in restore use whichever domain this session populated last.
                     _entries = Processor.TombstoneEntriesGet(account);
                     if (nodeInspector.Type == TreeNodeInspector.NodeType.Domain)
                         _root = node;
@@ -496,18 +510,12 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     protected void cancelBtn_Click(object sender, ImageClickEventArgs e)
     {
         msgLabel.Text = "";
-        // Only clears ticks on the second level, the entries directly under each domain; deeper
-        // ticks stay set, though the tree is collapsed.
-        for (Int32 i = 0; i < tombstoneTree.Nodes.Count; i++)
+        // Clears the ticks at every level of the tree, from the last checked node back, and
+        // collapses the tree.
+        for (Int32 i = tombstoneTree.CheckedNodes.Count - 1; i >= 0; i--)
         {
-            for (Int32 j = 0; j < tombstoneTree.Nodes[i].ChildNodes.Count; j++)
-            {
-                if (tombstoneTree.Nodes[i].ChildNodes[j].Checked)
-                {
-                    tombstoneTree.Nodes[i].ChildNodes[j].Checked = false;
-                    tombstoneTree.CollapseAll();
-                }
-            }
+            tombstoneTree.CheckedNodes[i].Checked = false;
+            tombstoneTree.CollapseAll();
         }
     }
 

@@ -34,11 +34,10 @@ public partial class frmLogfileConfiguration : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            // The red status is set before the exception propagates out of the handler.
+            // The error is logged and the page shows the red status.
+            Logger.LogException(ex);
             lblStatus.ForeColor = System.Drawing.Color.Red;
             lblStatus.Text = "Please change log file config";
-
-            throw ex;
         }
     }
 

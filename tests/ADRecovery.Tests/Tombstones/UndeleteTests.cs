@@ -38,7 +38,7 @@ namespace ADRecovery.Tests.Tombstones
             facade.ConfigPassword("Undel.Pw1x");
             description = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
             branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
-            foreach (string job in new[] { "latest", "attributes", "asis", "noparent", "chosen" })
+            foreach (string job in new[] { "latest", "attributes", "asis", "noparent", "chosen", "session", "cancel" })
             {
                 DirectoryEntry user = Samba.Create("user", "adr-u-");
                 user.Properties["description"].Value = "kept in backup " + job;
@@ -158,6 +158,59 @@ namespace ADRecovery.Tests.Tombstones
             DirectoryEntry back = Samba.Entry(user[0]);
             Assert.AreEqual(user[1], back.Guid.ToString());
             Assert.AreEqual("kept in backup chosen", back.Properties["description"].Value);
+        }
+
+        /// <summary>
+        /// Another admin expanding another domain (one without deleted objects) between this admin's expand
+        /// and undelete leaves this admin's entry list as it was, so the undelete finds the user's entry.
+        /// </summary>
+        [TestMethod]
+        public void AnotherAdminsDomainLeavesTheUndeleteAlone()
+        {
+            string[] user = Delete("session");
+            string page = ExpandDomain();
+            string other = "tomb" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var account = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", "LDAP://127.0.0.1/CN=Users," + Samba.BaseDn, Samba.User, Samba.Password, other);
+            try
+            {
+                var admin = new LoginTests();
+                admin.Login("admin", "admin", out Uri landed);
+                string otherPage = admin.Get("Default.aspx");
+                string otherNode = Regex.Match(otherPage, "ec\\|(\\d+)&#39;\\)\"><img alt=\"Expand [^\"]*\\(" + other + "\\)\"").Groups[1].Value;
+                Assert.AreNotEqual("", otherNode);
+                admin.Post("Default.aspx", otherPage, new Dictionary<string, string> { { "__EVENTTARGET", Tree }, { "__EVENTARGUMENT", "ec|" + otherNode } }, out landed);
+
+                page = Undelete(page, NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn));
+
+                StringAssert.Contains(page, "The objects were undeleted successfully");
+                Assert.AreEqual(user[1], Samba.Entry(user[0]).Guid.ToString());
+            }
+            finally
+            {
+                facade.DomainAccountDelete(account.Id);
+            }
+        }
+
+        /// <summary>
+        /// Cancel clears a tick below a backup too, so Restore pressed after it (posting the boxes the page
+        /// still shows ticked, as the browser does) has nothing to undelete.
+        /// </summary>
+        [TestMethod]
+        public void CancelClearsTicksBelowABackup()
+        {
+            string[] user = Delete("cancel");
+            string page = ExpandBackup(user);
+            page = web.Post("Default.aspx", page, new Dictionary<string, string> {
+                { "ctl00_ContentPlaceHolder1_tombstoneTree_cs_" + NodeOf(page, "description = `kept in backup cancel` "), "on" },
+                { "ctl00$ContentPlaceHolder1$cancelBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$cancelBtn.y", "5" } }, out Uri landed);
+
+            var fields = new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$restoreBtn.x", "5" }, { "ctl00$ContentPlaceHolder1$restoreBtn.y", "5" } };
+            foreach (Match m in Regex.Matches(page, "name=\"(ctl00_ContentPlaceHolder1_tombstoneTree_cs_[\\d_]+)\" type=\"checkbox\"[^>]*checked=\"checked\""))
+                fields[m.Groups[1].Value] = "on";
+            page = web.Post("Default.aspx", page, fields, out landed);
+
+            StringAssert.Contains(page, "Please select objects for restore");
+            Assert.IsTrue(facade.RetrieveDeletedEntries(Samba.Root, Samba.User, Samba.Password).Any(e => e.ObjectGUID == user[1]), "the user stays deleted");
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.DirectoryServices;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using ADInteractionFacade;
 using ADInteractionFacade.Model;
@@ -162,6 +163,15 @@ namespace ADRecovery.Tests.Web
             {
                 facade.SetLogfileConfig(50);
             }
+        }
+
+        /// <summary>
+        /// A size that is not a number shows the page's red status (it was rethrown into an error page).
+        /// </summary>
+        [TestMethod]
+        public void LogfileSizeNotANumberShowsTheStatus()
+        {
+            StringAssert.Matches(Submit("frmLogfileConfiguration.aspx", null, "txtDays", "ten", "btnOk", "OK"), new Regex("lblStatus\"[^>]*>Please change log file config<"));
         }
 
         // posts the page with the given field values (IDs in the content placeholder) and, when given, a click on the image button
