@@ -19,10 +19,9 @@ namespace ADInteractionManager.ActiveDirectory
         /// <returns>The .NET Int64 value equal to ADSI object.</returns>
         public static long Marshal(LargeInteger comObject)
         {
-            // The low part is a signed int. When its top bit is set, it adds a negative value, so
-            // the result is off by 2^32. For example, HighPart 1 and LowPart -1 gives 4294967295
-            // rather than 8589934591.
-            return ((long)comObject.HighPart << 32) + comObject.LowPart;
+            // The low part is a signed int holding the unsigned low 32 bits, so it is added as
+            // unsigned. For example, HighPart 1 and LowPart -1 gives 8589934591.
+            return ((long)comObject.HighPart << 32) + (uint)comObject.LowPart;
         }
 
 

@@ -53,5 +53,18 @@ namespace ADRecovery.Tests.Directory
                 user.Parent.Children.Remove(user);
             }
         }
+
+        /// <summary>
+        /// An ADSI large integer whose low half has its top bit set (a typical timestamp) gives
+        /// back the value it was split from.
+        /// </summary>
+        [TestMethod]
+        public void LargeIntegerWithHighLowBitMarshalsWhole()
+        {
+            long expires = 0x01D2345680000001;
+            ActiveDs.LargeInteger lgInt = (ActiveDs.LargeInteger)ObjectMarshaller.UnmarshalValue(
+                new ObjectMarshaller.MarshallingData { AdsType = "ActiveDs.LargeInteger", Data = expires.ToString() });
+            Assert.AreEqual(expires, ObjectMarshaller.Marshal(lgInt));
+        }
     }
 }
