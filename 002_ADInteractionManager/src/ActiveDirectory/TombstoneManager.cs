@@ -336,17 +336,14 @@ namespace ADInteractionManager.ActiveDirectory
                 // Fix the DN of the restored Object
                 string DN =  string.Concat(res.Properties["distinguishedName"][0]);
                 string sAttrib = "\\0ADEL:";
-                DN.IndexOf(sAttrib);
+                int delIndex = DN.IndexOf(sAttrib);
                 
-                // Splitting on the backslash leaves the RDN before the "\0ADEL:" mangling in
-                // element 0. For "CN=Bob\0ADEL:<guid>,CN=Deleted Objects,..." that gives "CN=Bob",
-                // and element 1 starts with "0ADEL:" followed by the 36-character GUID.
-                string[] sResult = DN.Split(new char[] { '\\' });
-                string restoredAttr = sResult[0];
+                // The RDN is what stands before the "\0ADEL:" mangling, escaped characters
+                // included. For "CN=Doe\, Bob\0ADEL:<guid>,CN=Deleted Objects,..." that gives
+                // "CN=Doe\, Bob", and the 36-character GUID follows the marker.
+                string restoredAttr = DN.Substring(0, delIndex);
 
-                // Starts one character short of the marker's length because element 1 lacks the
-                // leading backslash.
-                string ObjGUID = sResult[1].Substring(sAttrib.Length - 1, 36);
+                string ObjGUID = DN.Substring(delIndex + sAttrib.Length, 36);
                 string lastParentAttr = res.Properties["lastKnownParent"].Count > 0 ? string.Concat(res.Properties["lastKnownParent"][0]) : null;
 
                 if (lastParentAttr == null)
@@ -408,13 +405,13 @@ namespace ADInteractionManager.ActiveDirectory
                     if (res.Properties["objectClass"][obj - 1].ToString().ToLower() == "user")
                     {
                         ResetAccPwd(conn, newDN);
-                        EnableAcc(conn, newDN);
+                        EnableAcc(conn, newDN, "512");
                     }
 
 
                     else if (res.Properties["objectClass"][obj - 1].ToString().ToLower() == "computer")
                     {
-                        EnableAcc(conn, newDN);
+                        EnableAcc(conn, newDN, "4128");
                     }
  
                 }
@@ -443,11 +440,13 @@ namespace ADInteractionManager.ActiveDirectory
             
         }
 
-        private static void EnableAcc(DirectoryConnection conn, string newDN)
+        private static void EnableAcc(DirectoryConnection conn, string newDN, string userAccountControl)
         {
-            // setting userAccountControl
+            // setting userAccountControl: an enabled normal account (512) for a user, whose password
+            // was just set, and an enabled workstation trust account without a password yet (4128)
+            // for a computer
 
-            ModifyRequest modify1 = new ModifyRequest(newDN, DirectoryAttributeOperation.Replace, "userAccountControl", new object[] { "544" });
+            ModifyRequest modify1 = new ModifyRequest(newDN, DirectoryAttributeOperation.Replace, "userAccountControl", new object[] { userAccountControl });
             ModifyResponse modRes1 = (ModifyResponse)conn.SendRequest(modify1);
  
         }
