@@ -1122,8 +1122,7 @@ namespace ADInteractionManager.Workers
 					if (isMustRestoreEntry(entryLink.Entry))
 					{
 						itemsAddLinkEntry(entryLink);
-						result = true;
-						break;
+						return true;
 					}
 					else
 					{
@@ -1141,8 +1140,7 @@ namespace ADInteractionManager.Workers
 					if (isMustRestoreEntry(entryLink.Entry))
 					{
 						itemsAddLinkEntry(entryLink);
-						result = true;
-						break;
+						return true;
 					}
 					else
 					{
@@ -1604,11 +1602,6 @@ namespace ADInteractionManager.Workers
 							}
 							v = ObjectMarshaller.UnmarshalValue(md);
 						}
-						else if (attr.Name.Equals("useraccountcontrol", StringComparison.CurrentCultureIgnoreCase) && md.Data == "512")
-						{
-							md.Data = "544";
-							v = ObjectMarshaller.UnmarshalValue(md);
-						}
 
 						if (suceed)
 						{
@@ -1642,17 +1635,21 @@ namespace ADInteractionManager.Workers
 
 		private bool IsUserExist(DirectoryEntry domainDE, string userDN)
 		{
-			DirectorySearcher search = new DirectorySearcher(domainDE);
-			// The DN is escaped for the filter so characters such as parentheses or '*' in the DN
-			// cannot change the query.
-			search.Filter = "(distinguishedName=" + EscapeLdapFilterValue(userDN) + ")";
-			SearchResultCollection results = search.FindAll();
-			var ins = false;
-			if (results.Count > 0)
+			using (DirectorySearcher search = new DirectorySearcher(domainDE))
 			{
-				ins = true;
+				// The DN is escaped for the filter so characters such as parentheses or '*' in the DN
+				// cannot change the query.
+				search.Filter = "(distinguishedName=" + EscapeLdapFilterValue(userDN) + ")";
+				using (SearchResultCollection results = search.FindAll())
+				{
+					var ins = false;
+					if (results.Count > 0)
+					{
+						ins = true;
+					}
+					return ins;
+				}
 			}
-			return ins;
 		}
 
 		private static string EscapeLdapFilterValue(string value)

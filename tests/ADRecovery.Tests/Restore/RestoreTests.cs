@@ -51,6 +51,7 @@ namespace ADRecovery.Tests.Restore
             Add("OU=tree," + ou, "CN=deleted", "user", "description", "deleted in backup");
             Add("OU=tree," + ou, "CN=group", "group", "member", new object[] { "CN=child,OU=tree," + ou, "CN=deleted,OU=tree," + ou });
             Add(ou, "OU=sub", "organizationalUnit");
+            Add(ou, "CN=enabled", "user", "userAccountControl", 512);
 
             long branchId = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "127.0.0.1", Samba.Root, Samba.User, Samba.Password, description).BranchId;
             backup = BackupTests.BackUp(branchId);
@@ -117,6 +118,23 @@ namespace ADRecovery.Tests.Restore
 
             Assert.AreEqual("attr in backup", Live("CN=attr").Properties["description"].Value);
             Assert.AreEqual("changed", Live("CN=attr").Properties["title"].Value);
+        }
+
+        /// <summary>
+        /// An enabled normal account (512 in the backup) gets 512 back, without the password-not-required flag.
+        /// </summary>
+        [TestMethod]
+        public void EnabledAccountControlIsRestoredAsBackedUp()
+        {
+            Modify("CN=enabled", "userAccountControl", 514);
+            long attribute = facade.EntryGetAttributesWithValues(InBackup("CN=enabled").Id)
+                .Single(a => a.Name.Equals("userAccountControl", StringComparison.OrdinalIgnoreCase)).Id;
+
+            facade.RestoreBackupPrepare(0);
+            facade.RestoreEntryAttribute(new[] { attribute });
+            Assert.AreEqual(WorkerState.WorkerStatus.Completed, Run(false).Status);
+
+            Assert.AreEqual(512, Live("CN=enabled").Properties["userAccountControl"].Value);
         }
 
         /// <summary>
