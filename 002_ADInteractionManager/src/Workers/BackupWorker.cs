@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 using ADInteractionManager.Dao;
@@ -183,15 +184,16 @@ namespace ADInteractionManager.Workers
                 }
                 finally
                 {
-                    // Staging is cleared on success, on cancel and on failure alike.
+                    // Staging is cleared and the indexes rebuilt on success, on cancel and on
+                    // failure alike.
                     DAOFactory.LazyInstance.BackupDataDao.ClearBackupStaging(backup.Id);
+                    //rebuild indexes
+                    DAOFactory.LazyInstance.BackupDataDao.EnableIndexes(true);
                 }
                 refEntryID = 1;
                 refAttributeID = 1;
                 refAttributeValueID = 1;
 
-                //rebuild indexes
-                DAOFactory.LazyInstance.BackupDataDao.EnableIndexes(true);
                 if (!canceled)
                 {
                     backup.IsComplete = true;
@@ -290,9 +292,10 @@ namespace ADInteractionManager.Workers
             catch (SqlException sqlex)
             {
                 Logger.LogException(sqlex);
-                // A database error only records the message. Status stays at whatever it was,
-                // often Running.
+                // A database error records the message and ends the backup as Faulted.
                 state.Exception = sqlex.Message.ToString();
+                state.StopTime = DateTime.Now;
+                state.Status = WorkerState.WorkerStatus.Faulted;
             }
             catch (Exception ex)
             {
@@ -358,8 +361,9 @@ namespace ADInteractionManager.Workers
                         // rather than top.
                         string objectClass = result.Properties["objectClass"][result.Properties["objectClass"].Count - 1].ToString();
                         // The parent DN is the DN with its first RDN dropped. For example,
-                        // "CN=a,OU=b,DC=c" gives "OU=b,DC=c". A root DN yields an empty parent.
-                        string parentDN = (pathName + "/" + string.Join(",", result.Properties["distinguishedname"][0].ToString().Split(',').Skip(1)));
+                        // "CN=a,OU=b,DC=c" gives "OU=b,DC=c", and "CN=Doe\, J,OU=b,DC=c" gives
+                        // "OU=b,DC=c" (escaped commas do not split). A root DN yields an empty parent.
+                        string parentDN = (pathName + "/" + string.Join(",", Regex.Split(result.Properties["distinguishedname"][0].ToString(), @"(?<!\\),").Skip(1)));
 
                         //** create entry object
                         Entry entry = new Entry();

@@ -147,6 +147,29 @@ namespace ADRecovery.Tests.Web
             }
         }
 
+        /// <summary>
+        /// An entry whose name holds an escaped comma (surname first) is stored under its container.
+        /// </summary>
+        [TestMethod]
+        public void EntryWithCommaInItsNameIsStoredUnderItsParent()
+        {
+            DirectoryEntry user = Samba.Entry("CN=Users," + Samba.BaseDn).Children.Add("CN=adr-b-Doe\\, " + Guid.NewGuid().ToString("N").Substring(0, 8), "user");
+            user.CommitChanges();
+            ADDomainAccount account = facade.DomainAccountSaveOrUpdate(0, 0, Samba.Realm.ToLowerInvariant(), "localhost", "LDAP://127.0.0.1/CN=Users," + Samba.BaseDn, Samba.User, Samba.Password, "users");
+            try
+            {
+                BackupData backup = BackUp(account.BranchId);
+
+                Entry entry = dao.EntryDao.RetrieveByBackup(backup).Single(e => e.ObjectGUID == user.Guid.ToString());
+                Assert.AreEqual("LDAP://127.0.0.1/CN=Users," + Samba.BaseDn, entry.ParentDN);
+            }
+            finally
+            {
+                facade.DomainAccountDelete(account.Id);
+                user.Parent.Children.Remove(user);
+            }
+        }
+
         // ticks BackupDomains' timer until the message says the text
         string Poll(string page, string text)
         {
