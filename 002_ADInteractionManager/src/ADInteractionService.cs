@@ -128,11 +128,14 @@ namespace ADInteractionManager
         /// </summary>
         protected void stopTimers()
         {
-            foreach (Timer timer in branchTimers.Keys)
+            lock (branchTimers)
             {
-                stopTimer(timer);
+                foreach (Timer timer in branchTimers.Keys)
+                {
+                    stopTimer(timer);
+                }
+                branchTimers.Clear();
             }
-            branchTimers.Clear();
         }
 
         /// <summary>
@@ -175,7 +178,10 @@ namespace ADInteractionManager
                 // being scheduled until the next reload.
                 timer.Interval = interval > 0 ? interval : 0.001;
                 timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
-                branchTimers.Add(timer, branch);
+                lock (branchTimers)
+                {
+                    branchTimers.Add(timer, branch);
+                }
                 timer.Start();
             }
         }
@@ -186,18 +192,22 @@ namespace ADInteractionManager
         public void ReloadConfig()
         {
             // Timers are stopped before branches are cleared and reread, so no old timer fires for
-            // a branch no longer in the maps. Add throws on a duplicate branch UID.
-            stopTimers();
-            ServiceBranches.Clear();
-
-            IList<Branch> branches = DAOFactory.Instance.BranchDao.RetrieveAll();
-            // One common "now" for all branches keeps their intervals computed from the same
-            // moment.
-            DateTime now = DateTime.Now;
-            foreach (Branch branch in branches)
+            // a branch no longer in the maps. Add throws on a duplicate branch UID. The branch table
+            // is locked, so a backup starting meanwhile finds it whole.
+            lock (serviceBranches)
             {
-                ServiceBranches.Add(branch.UID, branch);
-                startBranchTimer(branch, now);
+                stopTimers();
+                ServiceBranches.Clear();
+
+                IList<Branch> branches = DAOFactory.Instance.BranchDao.RetrieveAll();
+                // One common "now" for all branches keeps their intervals computed from the same
+                // moment.
+                DateTime now = DateTime.Now;
+                foreach (Branch branch in branches)
+                {
+                    ServiceBranches.Add(branch.UID, branch);
+                    startBranchTimer(branch, now);
+                }
             }
         }
 
@@ -213,9 +223,9 @@ namespace ADInteractionManager
                 MsSqlHelper.Init(); 
 
                 Process process = System.Diagnostics.Process.GetCurrentProcess();
-                // Running at RealTime priority can starve other processes on the machine while
-                // jobs run.
-                process.PriorityClass = ProcessPriorityClass.RealTime;
+                // Jobs run at normal priority, so long backups and compares do not starve other
+                // processes on the machine.
+                process.PriorityClass = ProcessPriorityClass.Normal;
 
                 if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings.Get("logDatabasePath")))
                 {
@@ -248,11 +258,16 @@ namespace ADInteractionManager
         {
             Timer timer = (Timer)sender;
             // The branch is looked up and the timer removed before waiting, so each timer fires
-            // once; a new timer is made for the next run.
-            Branch branch = branchTimers[timer];
-
-            stopTimer(timer);
-            branchTimers.Remove(timer);
+            // once; a new timer is made for the next run. A timer a reload has already dropped
+            // does nothing: the reload started its branch's new timer.
+            Branch branch;
+            lock (branchTimers)
+            {
+                if (!branchTimers.TryGetValue(timer, out branch))
+                    return;
+                stopTimer(timer);
+                branchTimers.Remove(timer);
+            }
             // Backups wait in one minute steps while an import holds the lock, blocking this timer
             // thread meanwhile.
             while (IsImportLocked())
@@ -305,19 +320,22 @@ namespace ADInteractionManager
         /// <param name="branch">branch instance</param>
         public bool BackupBranch(Branch branch)
         {
-            // Only one backup runs at a time, and none during an import; the flag is read without
-            // a lock, so two callers at once could both pass.
-            if (IsBackupLocked() || IsImportLocked())
-                return false;
-            try
+            // Only one backup runs at a time, and none during an import; the check and the start
+            // are made under one lock, so of two callers at once only one starts a backup.
+            lock (serviceBranches)
             {
-                backupWorker = new BackupWorker(this, branch);
-                backupThread = new Thread(BackupWorkThread);
-                backupThread.Start(branch);
-            }
-            catch (Exception ex)
-            {
-                Logger.LogException(ex);
+                if (IsBackupLocked() || IsImportLocked())
+                    return false;
+                try
+                {
+                    backupWorker = new BackupWorker(this, branch);
+                    backupThread = new Thread(BackupWorkThread);
+                    backupThread.Start(branch);
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogException(ex);
+                }
             }
             // Returns true even when creating or starting the thread threw, since the exception is
             // only logged.
@@ -752,6 +770,7 @@ namespace ADInteractionManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "DBError");
+                throw;
             }
             finally
             {
@@ -799,6 +818,7 @@ namespace ADInteractionManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "DBError");
+                throw;
             }
             finally
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using ADInteractionFacade;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
@@ -25,6 +27,18 @@ namespace ADRecovery.Tests.Service
             Assert.IsFalse(facade.LoginToSystem("admin", "wrong"));
             Assert.IsNotNull(facade.GetBranches());
             Assert.IsTrue(facade.LogGet().Columns.Contains("f_message"));
+        }
+
+        /// <summary>
+        /// The service process (its PID in scripts/service.sh's lock file) runs at normal priority, so its
+        /// long jobs do not starve other processes.
+        /// </summary>
+        [TestMethod]
+        public void ServiceRunsAtNormalPriority()
+        {
+            string lockFile = Environment.GetEnvironmentVariable("ADR_SERVICE_LOCK") ?? "/tmp/ADInteractionManager.exe.lock";
+            Process service = Process.GetProcessById(int.Parse(File.ReadAllText(lockFile).Trim()));
+            Assert.AreEqual(ProcessPriorityClass.Normal, service.PriorityClass);
         }
     }
 }
