@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 
@@ -179,6 +180,8 @@ namespace ADInteractionManager.Workers
             int buffer = 1024 * 1024 * 8;
             FileStream filestream = null;
             BinaryFormatter deserializer = new BinaryFormatter();
+            // The uploaded file comes from a client: only the types an export writes are read.
+            deserializer.Binder = new BackupFileBinder();
 
             DataTable entryTable = new DataTable();
             DataTable attributeTable = new DataTable();
@@ -363,6 +366,28 @@ namespace ADInteractionManager.Workers
             downLoadStatus = 0x0002;
             this.BackupFromStream((long)branchId);
             downLoadStatus = 0;
+        }
+
+        /// <summary>
+        /// Binds only the types BackupToStream writes: the backup, its entries, attributes and
+        /// values, and lists and arrays of them. Any other type in the file is refused.
+        /// </summary>
+        private sealed class BackupFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                Type element = type != null && type.IsArray ? type.GetElementType() : type;
+                if (element != null && element.IsGenericType && element.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    element = element.GetGenericArguments()[0];
+                }
+                if (element == typeof(BackupData) || element == typeof(Entry) || element == typeof(ADInteractionFacade.Model.Attribute) || element == typeof(AttributeValue))
+                {
+                    return type;
+                }
+                throw new SerializationException("Type not allowed in a backup file: " + typeName);
+            }
         }
         #endregion
     }
