@@ -136,20 +136,21 @@ namespace ADInteractionManager.Dao
 		public Attribute SaveOrUpdate(Attribute entity, AttributeValue attrVal)
 		{
 			string spName = "SaveAttribute";
-			// The result of marshalling is discarded; only the call's side effects, if any,
-			// remain.
-			ObjectMarshaller.MarshalValue(attrVal.Value);
+			// The value is marshalled and stored with the attribute, its data and its type.
+			ObjectMarshaller.MarshallingData md = ObjectMarshaller.MarshalValue(attrVal.Value);
 
 			long newId = Convert.ToInt64(MsSqlHelper.ExecuteScalarSP(spName,
 					"@f_attribute_id", (long)entity.Id,
 					"@f_name", (string)entity.Name,
-					"@f_entry_id", (long)entity.EntryId));
+					"@f_entry_id", (long)entity.EntryId,
+					"@f_value", md.Data,
+					"@f_value_type", md.AdsType));
 
-			// The same new id is given to both the attribute and the value.
+			// The new id is the attribute's; the value belongs to that attribute.
 			if (newId > 0)
 			{
 				entity.Id = newId;
-				attrVal.Id = newId;
+				attrVal.AttributeId = newId;
 			}
 
 			return entity;

@@ -134,9 +134,9 @@ namespace ADInteractionManager.Dao
 			using (var conn = new SqlConnection(connectionString))
 			{
 
-				// The join matches backup id against branch id, and the url parameter is bound
-				// without the "@" prefix.
-				using (var cmd = new SqlCommand("select * from t_backups inner join t_branches on t_backups.f_backup_id = t_branches.f_branch_id where f_url=@f_url", conn))
+				// The join matches each backup's branch id against the branch, and the url parameter
+				// is bound without the "@" prefix.
+				using (var cmd = new SqlCommand("select * from t_backups inner join t_branches on t_backups.f_branch_id = t_branches.f_branch_id where f_url=@f_url", conn))
 				{
 					conn.Open();
 					cmd.Parameters.AddWithValue("f_url", dn);
@@ -236,12 +236,11 @@ namespace ADInteractionManager.Dao
 
 					conn.Open();
 
-					// An Id below 0 chose the insert text above but falls through to
-					// ExecuteNonQuery here, so no id is assigned back to the entity.
-					if (entity.Id == 0)
+					// Any Id not above 0 chose the insert text above, so its new id is read back.
+					if (entity.Id <= 0)
 					{
 						long id = Convert.ToInt64(cmd.ExecuteScalar());
-						// The entity keeps Id 0 when the scalar returns 0 or less.
+						// The entity keeps its Id when the scalar returns 0 or less.
 						if (id > 0)
 						{
 							entity.Id = id;
@@ -440,9 +439,9 @@ namespace ADInteractionManager.Dao
 
 						objCompareData.backup1Id = Convert.ToInt32(rdr["backupId1"]);
 						objCompareData.backup2Id = Convert.ToInt32(rdr["backupId2"]);
-						// The inProgress column is stored into IsComplete unchanged, and its text
-						// must parse as "True" or "False".
-						bool isCompleted = bool.Parse(rdr["inProgress"].ToString());
+						// IsComplete is the negation of the inProgress column, whose text must parse
+						// as "True" or "False".
+						bool isCompleted = !bool.Parse(rdr["inProgress"].ToString());
 						objCompareData.IsComplete = isCompleted;
 						objCompareData.startDate = DateTime.Parse(rdr["StartTime"].ToString());
 					}

@@ -128,10 +128,9 @@ namespace ADInteractionManager.Dao
                     cmd.Parameters.AddWithValue("@f_password", Encrypt.encryptString(entity.Password));
 
                     sqlConn.Open();
-                    // This tests Id == 0 while the statement choice tested Id > 0; a negative Id
-                    // builds the insert statement but runs it through ExecuteNonQuery, so the new
-                    // identity is not read back.
-                    if (entity.Id == 0)
+                    // Any Id not above 0 built the insert statement, so its new identity is read
+                    // back.
+                    if (entity.Id <= 0)
                     {
                         // The trailing select of the insert returns the new identity.
                         long result = Convert.ToInt64(cmd.ExecuteScalar());

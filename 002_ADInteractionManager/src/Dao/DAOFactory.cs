@@ -16,11 +16,7 @@ namespace ADInteractionManager.Dao {
 		/// Lazy instance: DAOs built with lazyLoad true return rows without child collections.
 		/// </summary>
 		private static DAOFactory lazyInstance = new DAOFactory(true);
-		/// <summary>
-		/// Static, so the last constructor to run wins: it ends up holding the lazy factory's
-		/// AutomationDAO, and Automation returns it from both Instance and LazyInstance.
-		/// </summary>
-		private static AutomationDAO	automationDAo;
+		private AutomationDAO			automationDAo;
 		private AttributeDAO			attributeDao;
 		private AttributeValueDAO		attributeValueDao;
 		private BackupDataDAO			backupDataDao;

@@ -81,10 +81,9 @@ namespace ADInteractionManager.Dao {
 				try
 				{
 					var configRootEntry = GetConfigRootEntryByDomainEntry(entry);
-					// The config root is used only when its parent DN differs from this entry's
-					// DN; otherwise the empty path makes the second branch match only rows with an
-					// empty parent DN.
-					configRootPath = (configRootEntry != null && configRootEntry.ParentDN != entry.DN) ? configRootEntry.DN : string.Empty;
+					// The config root is used when it sits directly under this entry; otherwise the
+					// empty path makes the second branch match only rows with an empty parent DN.
+					configRootPath = (configRootEntry != null && configRootEntry.ParentDN == entry.DN) ? configRootEntry.DN : string.Empty;
 					Logger.LogMessage("EntryDAO:searchAllChildren:configRootPath:" + configRootPath, MethodInfo.GetCurrentMethod());
 				}
 				catch (Exception ex)

@@ -119,16 +119,17 @@ namespace ADInteractionManager.Dao
         }
 
         /// <summary>
-        /// Matches on a password column with the entity's password as given, without encryption.
+        /// Matches on the stored password column with the entity's password encrypted as it is
+        /// stored.
         /// </summary>
         public override void Delete(MailConfig entity)
         {
             using (SqlConnection sqlConn = new SqlConnection(connectionString))
             {
                 // Prepare command.
-                using (SqlCommand cmd = new SqlCommand("delete from " + TableName + " where password = @password", sqlConn))
+                using (SqlCommand cmd = new SqlCommand("delete from " + TableName + " where f_Password = @password", sqlConn))
                 {
-                    cmd.Parameters.AddWithValue("@password", entity.Password);
+                    cmd.Parameters.AddWithValue("@password", Encrypt.encryptString(entity.Password));
 
                     sqlConn.Open();
                     cmd.ExecuteNonQuery();

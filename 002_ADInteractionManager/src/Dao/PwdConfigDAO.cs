@@ -112,8 +112,8 @@ namespace ADInteractionManager.Dao
         }
 
         /// <summary>
-        /// Matches on the stored password column with the entity's password as given, without
-        /// encryption.
+        /// Matches on the stored password column with the entity's password encrypted as it is
+        /// stored.
         /// </summary>
         public override void Delete(PwdConfig entity)
         {
@@ -122,7 +122,7 @@ namespace ADInteractionManager.Dao
                 // Prepare command.
                 using (SqlCommand cmd = new SqlCommand("delete from " + TableName + " where password = @password", sqlConn))
                 {
-                    cmd.Parameters.AddWithValue("@password", entity.Password);
+                    cmd.Parameters.AddWithValue("@password", Encrypt.encryptString(entity.Password));
                     
                     sqlConn.Open();
                     cmd.ExecuteNonQuery();

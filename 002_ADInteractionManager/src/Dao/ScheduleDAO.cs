@@ -125,9 +125,8 @@ namespace ADInteractionManager.Dao
                     
 
                 myConnection.Open();
-                // A negative id builds the insert statement but then runs the update branch, which
-                // needs @f_id and would fail.
-                if (entity.Id == 0)
+                // Any id not above 0 built the insert statement, so its new id is read back.
+                if (entity.Id <= 0)
                 {
                     long newId = Convert.ToInt64(myCommand.ExecuteScalar());
                     // If the new id comes back as zero or less, the entity keeps its old id.

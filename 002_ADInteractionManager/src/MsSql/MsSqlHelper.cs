@@ -114,7 +114,7 @@ namespace ADInteractionManager.MsSql
             {
                 // There is only one parameter, so list it here
                 desc.Append("The single parameter value is \"");
-                desc.Append(parameters[0].ToString());
+                desc.Append(parameters[0]);
                 desc.Append("\"");
             }
             else if (parameters.Length > 1)
@@ -130,7 +130,7 @@ namespace ADInteractionManager.MsSql
                     desc.Append("Parameter ");
                     desc.Append(counter++);
                     desc.Append(": \"");
-                    desc.Append(parameter.ToString());
+                    desc.Append(parameter);
                     desc.AppendLine("\"");
                 }
             }
@@ -174,6 +174,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -220,6 +221,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -268,6 +270,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -293,16 +296,15 @@ namespace ADInteractionManager.MsSql
                     SqlDataReader rdr = cmd.ExecuteReader();
 
                     int i = 0;
-                    while (rdr.HasRows)
+                    do
                     {
                         while (rdr.Read())
                         {
                             o[i] = addEntity[i](o[i], rdr, p);
                         }
-                        rdr.NextResult();  // move to the next recordset
                         ++i;
 
-                    }
+                    } while (rdr.NextResult());  // move to the next recordset
                     Close(rdr);
                 }
             }
@@ -312,6 +314,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -358,6 +361,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -395,6 +399,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -432,6 +437,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -474,6 +480,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -515,6 +522,7 @@ namespace ADInteractionManager.MsSql
                 if (parametrs.Length > 0)
                     Logger.LogMessage(ListParameters(parametrs), MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {
@@ -585,6 +593,7 @@ namespace ADInteractionManager.MsSql
             {
                 Logger.LogMessage("Destination TableName  is \"" + strTableName + "\"", MethodBase.GetCurrentMethod());
                 Logger.LogException(ex);
+                throw;
             }
             finally
             {

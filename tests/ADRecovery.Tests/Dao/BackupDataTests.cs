@@ -111,5 +111,52 @@ namespace ADRecovery.Tests.Dao
             Assert.AreEqual(old.Id, result.backup1Id);
             Assert.AreEqual(now.Id, result.backup2Id);
         }
+
+        [TestMethod]
+        public void BackupsByDnAreThoseOfTheBranchWithThatUrl()
+        {
+            string url = "LDAP://dc/DC=" + System.Guid.NewGuid().ToString("N");
+            Branch branch = dao.BranchDao.SaveOrUpdate(new Branch { Url = url, DomainName = "x", DomainController = "dc", UserName = "u", Password = "p" });
+            BackupData b = backup(branch.Id, "bob=one");
+            CollectionAssert.AreEqual(new[] { b.Id }, dao.BackupDataDao.RetrieveBackupsByDn(url).Select(x => x.Id).ToArray());
+        }
+
+        [TestMethod]
+        public void DomainChildrenIncludeTheConfigurationRootsChildren()
+        {
+            BackupData b = backup(903, "bob=one");
+            Entry root = dao.EntryDao.RetrieveByBackup(b).Single(x => x.DN == Root);
+            string config = "LDAP://dc/CN=Configuration,DC=x";
+            dao.EntryDao.SaveOrUpdate(new Entry { DN = config, ParentDN = Root, BackupId = b.Id, BranchId = 903, SchemaClassName = "configuration", ObjectGUID = "g-config" });
+            dao.EntryDao.SaveOrUpdate(new Entry { DN = "LDAP://dc/CN=Sites," + config.Substring(10), ParentDN = config, BackupId = b.Id, BranchId = 903, SchemaClassName = "sitesContainer", ObjectGUID = "g-sites" });
+            Assert.IsTrue(dao.EntryDao.SearchAllChildren(root).Any(x => x.ObjectGUID == "g-sites"));
+        }
+
+        [TestMethod]
+        public void FinishedCompareIsComplete()
+        {
+            BackupData old = backup(904, "bob=one");
+            BackupData now = backup(904, "bob=two");
+            dao.BackupDataDao.UpdateStatistics(old.Id, now.Id, 2);
+            CompareData result = dao.BackupDataDao.GetCompareResults();
+            Assert.AreEqual(now.Id, result.backup2Id);
+            Assert.IsTrue(result.IsComplete);
+        }
+
+        [TestMethod]
+        public void RestoreBatchReadsTheResultSetsAfterAnEmptyOne()
+        {
+            BackupData b = backup(905, "bob=one");
+            Entry bob = dao.EntryDao.RetrieveByBackup(b).Single(x => x.ObjectGUID == "g-bob");
+            Attribute description = dao.AttributeDao.RetrieveByEntry(bob)[0];
+            // the chosen attribute has no values: the batch's value result set is empty
+            dao.AttributeValueDao.Delete(dao.AttributeValueDao.RetrieveByAttribute(description)[0]);
+            dao.RestoreItemDao.DeleteAll();
+            dao.RestoreItemAttributeDao.DeleteAll();
+            dao.RestoreItemAttributeDao.AddAttributes(new List<string> { description.Id.ToString() });
+            IList<long> attributeOnly;
+            dao.EntryDao.RetrieveEntriesForRestoreByBackupId(b.Id, 10, 0, out attributeOnly);
+            CollectionAssert.AreEqual(new[] { bob.Id }, attributeOnly.ToArray());
+        }
     }
 }

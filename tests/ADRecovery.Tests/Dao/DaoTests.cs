@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
 using ADInteractionFacade.Model;
 using ADInteractionManager.Dao;
+using ADInteractionManager.MsSql;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Facade = ADInteractionManager.Interaction.ADInteractionFacade;
 
@@ -12,6 +15,20 @@ namespace ADRecovery.Tests.Dao
     public class DaoTests
     {
         static DAOFactory dao = DAOFactory.LazyInstance;
+
+        /// <summary>The database's error reaches the caller, not a value or an error of the helper's own.</summary>
+        static void failsInTheDatabase(Action call)
+        {
+            try
+            {
+                call();
+            }
+            catch (DbException)
+            {
+                return;
+            }
+            Assert.Fail("the failed command returned as if it had succeeded");
+        }
 
         [TestMethod]
         public void InstallerSeedsAdminAndAutomationSettings()
@@ -52,6 +69,99 @@ namespace ADRecovery.Tests.Dao
             Assert.AreEqual(1, configs.Count);
             Assert.AreEqual("p2", configs[0].Password);
             Assert.AreEqual("2525", configs[0].PortNumber);
+        }
+
+        [TestMethod]
+        public void MailConfigDeleteRemovesTheSavedSettings()
+        {
+            IList<MailConfig> before = dao.MailConfigDao.RetrieveAll();
+            string password = "p-" + Guid.NewGuid().ToString("N");
+            try
+            {
+                dao.MailConfigDao.SaveOrUpdate(new MailConfig { SMTP = "127.0.0.1", FromAddress = "a@x", ToAddress = "b@x", Authenticate = "No", UserName = "u", Password = password, BackupCreatedMail = "No", BackupDeletedMail = "No", UseSecureSSLorTLS = "No", PortNumber = "2525" });
+                dao.MailConfigDao.Delete(new MailConfig { Password = password });
+                Assert.AreEqual(0, dao.MailConfigDao.RetrieveAll().Count(c => c.Password == password));
+            }
+            finally
+            {
+                foreach (MailConfig config in before)
+                {
+                    dao.MailConfigDao.SaveOrUpdate(config);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void PwdConfigDeleteRemovesTheSavedPassword()
+        {
+            PwdConfig current = dao.PwdConfigDao.RetrieveById(0);
+            string password = "p-" + Guid.NewGuid().ToString("N");
+            try
+            {
+                dao.PwdConfigDao.SaveOrUpdate(new PwdConfig { Password = password });
+                dao.PwdConfigDao.Delete(new PwdConfig { Password = password });
+                Assert.AreEqual(0, dao.PwdConfigDao.RetrieveAll().Count(c => c.Password == password));
+            }
+            finally
+            {
+                // the restore password in use before the test stays the current one
+                if (current != null)
+                {
+                    dao.PwdConfigDao.SaveOrUpdate(current);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void FailedCommandWithANullValueReportsTheDatabaseError()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteNonQuery("delete from t_missing where f_id=@f_id", "@f_id", null));
+        }
+
+        [TestMethod]
+        public void FailedSingleReadReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteReader("select * from t_missing", (r, p) => null, null));
+        }
+
+        [TestMethod]
+        public void FailedListReadReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteReaderList("select * from t_missing", (o, r, p) => o, new List<Entry>(), null));
+        }
+
+        [TestMethod]
+        public void FailedTableReadReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteReaderDT("select * from t_missing"));
+        }
+
+        [TestMethod]
+        public void FailedScalarReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteScalar("select count(*) from t_missing"));
+        }
+
+        [TestMethod]
+        public void FailedWriteReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteNonQuery("delete from t_missing"));
+        }
+
+        [TestMethod]
+        public void FailedProcedureReachesTheCaller()
+        {
+            failsInTheDatabase(() => MsSqlHelper.ExecuteNonQuerySP("MissingProcedure"));
+        }
+
+        [TestMethod]
+        public void FailedBulkInsertReachesTheCaller()
+        {
+            // no staging tables were made for backup 0
+            System.Data.DataTable values = new System.Data.DataTable();
+            values.Columns.Add("f_value", typeof(string));
+            values.Rows.Add("x");
+            failsInTheDatabase(() => dao.BackupDataDao.BulkInsert(0, values, 2));
         }
     }
 }
