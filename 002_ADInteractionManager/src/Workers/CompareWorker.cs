@@ -56,6 +56,9 @@ namespace ADInteractionManager.Workers
             catch (Exception ex)
             {
                 Logger.LogException(ex);
+                // a failed database call ends the comparison as Faulted, not left Running
+                state.StopTime = DateTime.Now;
+                state.Status = WorkerState.WorkerStatus.Faulted;
                 throw;
             }
         }
