@@ -223,7 +223,7 @@ namespace ADInteractionManager.Workers
                 if (backup.IsComplete && status == true)
                 {
                     #region downloads
-                    Int32           DomainId    = (int)branch.Id; 
+                    Int32           DomainId    = (int)DAOFactory.LazyInstance.DomainAccountDao.RetrieveByBranchId(branch.Id).Id; // the download reads the branch's domain account
                     XmlDocument     doc         = new XmlDocument();
                     doc.XmlResolver = null;
                     // The settings file is expected beside the install folder: the path is the

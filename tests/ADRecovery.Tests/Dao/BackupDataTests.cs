@@ -119,6 +119,7 @@ namespace ADRecovery.Tests.Dao
             Branch branch = dao.BranchDao.SaveOrUpdate(new Branch { Url = url, DomainName = "x", DomainController = "dc", UserName = "u", Password = "p" });
             BackupData b = backup(branch.Id, "bob=one");
             CollectionAssert.AreEqual(new[] { b.Id }, dao.BackupDataDao.RetrieveBackupsByDn(url).Select(x => x.Id).ToArray());
+            dao.BranchDao.Delete(branch); // a branch without an account would keep the site's first-domain page away
         }
 
         [TestMethod]
