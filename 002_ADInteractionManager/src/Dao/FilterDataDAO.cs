@@ -46,8 +46,7 @@ namespace ADInteractionManager.Dao
 
         public FilterData Add(FilterData e)
         {
-            // The scalar is unboxed directly to long; the statement returns scope_identity cast to
-            // int, so the boxed type must match this unboxing or it throws.
+            // MsSqlHelper.ExecuteScalar converts the scope_identity cast to int into a long.
             e.Id = (long) MsSqlHelper.ExecuteScalar("insert into " + TableName + " (f_backup_id, f_entry_id, f_attribute_id) " +
                 "values(@f_backup_id, @f_entry_id, @f_attribute_id) select cast(scope_identity() as int)",
                 "f_backup_id", e.BackupId, "f_entry_id", e.EntryId, "f_attribute_id", e.AttributeId);
