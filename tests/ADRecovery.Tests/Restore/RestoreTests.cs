@@ -315,6 +315,7 @@ namespace ADRecovery.Tests.Restore
             {
                 string page = Open(Path());
                 page = web.Post("Backups.aspx", page, new Dictionary<string, string> {
+                    { P + "ScriptManager1", P + "UpdatePanel1|" + P + "restoreBtn" }, { "__ASYNCPOST", "true" },
                     { "ctl00_ContentPlaceHolder1_backupsTree_cs_" + NodeOf(page, other.ToDisplayString()), "on" },
                     { "ctl00_ContentPlaceHolder1_backupsTree_cs_" + NodeOf(page, "CN=site,"), "on" },
                     { P + "restoreBtn.x", "5" }, { P + "restoreBtn.y", "5" } }, out Uri landed);
