@@ -111,17 +111,7 @@ namespace ADRecovery.Tests.Tombstones
         [TestMethod]
         public void DeletedUserIsListedAndUndeletedFromLatestBackup()
         {
-            string[] user = Delete("latest");
-            string page = ExpandDomain();
-            string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
-            Assert.AreNotEqual("", node, "the deleted user is listed with its name");
-
-            page = Undelete(page, node);
-
-            StringAssert.Contains(page, "The objects were undeleted successfully");
-            DirectoryEntry back = Samba.Entry(user[0]);
-            Assert.AreEqual(user[1], back.Guid.ToString());
-            Assert.AreEqual("kept in backup latest", back.Properties["description"].Value);
+            ListedAndUndeletedFromLatestBackup("latest");
         }
 
         /// <summary>
@@ -130,7 +120,13 @@ namespace ADRecovery.Tests.Tombstones
         [TestMethod]
         public void DeletedUserWithApostropheInNameIsUndeleted()
         {
-            string[] user = Delete("apostrophe");
+            ListedAndUndeletedFromLatestBackup("apostrophe");
+        }
+
+        // deletes the job's user, undeletes its node on the page and checks it is back with its GUID and backed-up description
+        void ListedAndUndeletedFromLatestBackup(string job)
+        {
+            string[] user = Delete(job);
             string page = ExpandDomain();
             string node = NodeOf(page, user[2] + ",CN=Deleted Objects," + Samba.BaseDn);
             Assert.AreNotEqual("", node, "the deleted user is listed with its name");
@@ -140,7 +136,7 @@ namespace ADRecovery.Tests.Tombstones
             StringAssert.Contains(page, "The objects were undeleted successfully");
             DirectoryEntry back = Samba.Entry(user[0]);
             Assert.AreEqual(user[1], back.Guid.ToString());
-            Assert.AreEqual("kept in backup apostrophe", back.Properties["description"].Value);
+            Assert.AreEqual("kept in backup " + job, back.Properties["description"].Value);
         }
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace ADRecovery.Tests.Web
             {
                 SaveSettings(folder, true);
                 // the share's password is kept encrypted, neither plain nor in Base64
-                string settings = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(SettingsTests.Root, "site"), "Scripts/ServerSettings.XML"));
+                string settings = File.ReadAllText(Path.Combine(SettingsTests.Site, "Scripts/ServerSettings.XML"));
                 StringAssert.Contains(settings, "<Password>");
                 Assert.IsFalse(settings.Contains("Share.Pw1") || settings.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Share.Pw1"))));
                 string file = Path.Combine(folder, FileName(BackupTests.BackUp(account.BranchId)));

@@ -22,7 +22,9 @@ namespace ADRecovery.Tests.Web
     public class SettingsTests
     {
         const string P = "ctl00$ContentPlaceHolder1$";
-        internal static readonly string Root = FindRoot();
+        static readonly string Root = FindRoot();
+        // the site folder scripts/start.sh deploys to
+        internal static readonly string Site = Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(Root, "site");
         LoginTests web = new LoginTests();
         IInteractionFacade facade = FacadeRemotingTests.Facade;
 
@@ -147,7 +149,7 @@ namespace ADRecovery.Tests.Web
         [TestMethod]
         public void LogfileSizeSetOnThePageRotatesTheServiceLog()
         {
-            string log = Path.Combine(Environment.GetEnvironmentVariable("ADR_SITE") ?? Path.Combine(Root, "site"), "ADInteractionManager/ADInteractionManager.log");
+            string log = Path.Combine(Site, "ADInteractionManager/ADInteractionManager.log");
             try
             {
                 StringAssert.Contains(Submit("frmLogfileConfiguration.aspx", null, "txtDays", "1", "btnOk", "OK"), "configured sucessfully");
